@@ -1,0 +1,102 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Lap timer shown in the attached GUIText; the statics expose the current time and its "Best:"
+/// text to other scripts.
+/// </summary>
+[Serializable]
+public class TimerFunction1 : MonoBehaviour
+{
+	private bool show                 = default(bool);
+	private float sec                 = default(float);
+	[NonSerialized]
+	public static int mins            = default(int);
+	[NonSerialized]
+	public static float ms            = default(float);
+	private int mscheck               = default(int);
+	private float finalsec            = default(float);
+	[NonSerialized]
+	public static int completedMilliSeconds = default(int);
+	private GUIText goText;
+	[NonSerialized]
+	public static string bestText             = default(string);
+
+	public TimerFunction1()
+	{
+	}
+
+	static TimerFunction1()
+	{
+	}
+
+	public virtual void Start()
+	{
+		sec = 0;
+		completedMilliSeconds = 0;
+		goText = (GUIText) gameObject.GetComponent(typeof(GUIText));
+	}
+
+	public virtual void Update()
+	{
+		// Update starts a new coroutine every frame; each one adds one frame's deltaTime once its
+		// three-second wait has passed, so the first three seconds add no time.
+		StartCoroutine_Auto(startTimer());
+	}
+
+	public virtual System.Collections.IEnumerator startTimer()
+	{
+if (!(show))
+{
+yield return new WaitForSeconds((float) 3);
+show = true;
+if (!(TriggerScript.finishedLap) && !(Car.gameOver))
+{
+	sec += Time.deltaTime;
+	Convert_Secs_To_Format_MMSSMM(sec);
+}
+}
+else 
+{
+if (!(TriggerScript.finishedLap) && !(Car.gameOver))
+{
+	sec += Time.deltaTime;
+	Convert_Secs_To_Format_MMSSMM(sec);
+}
+}
+	}
+
+	public virtual void Convert_Secs_To_Format_MMSSMM(float seconds)
+	{
+		// Divides by 59, not 60, so 118 s reads as 2 minutes and 0 seconds; mins, finalsec and
+		// completedMilliSeconds all follow this split.
+		mins = (int) (sec / 59);
+		finalsec = sec - mins * 59;
+		mscheck = (int) sec;
+		// Hundredths of a second from the fractional part, e.g. sec 12.345 gives ms 34.5, shown as
+		// "35" after "F0" rounding.
+		ms = 100 * (sec - mscheck);
+		string convMins = default(string);
+		string convSec = default(string);
+		string convMs = default(string);
+if (mins < 10)
+convMins = RuntimeServices.op_Addition("0", mins.ToString("F0")); else 
+convMins = mins.ToString("F0");
+if (finalsec >= 10)
+convSec = finalsec.ToString("F0"); else 
+convSec = RuntimeServices.op_Addition("0", finalsec.ToString("F0"));
+if (ms >= 10)
+convMs = ms.ToString("F0"); else 
+convMs = RuntimeServices.op_Addition("0", ms.ToString("F0"));
+		goText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(convMins, ":"), convSec), ":"), convMs);
+		bestText = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Best: ", convMins), ":"), convSec), ":"), convMs);
+		// Total built from the same split parts shown on screen, so it follows the 59-second
+		// minutes.
+		completedMilliSeconds = mathUtil.min_sec_ms_TO_total_ms(mins, (int) finalsec, (int) ms);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

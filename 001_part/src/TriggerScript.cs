@@ -1,0 +1,142 @@
+using System;
+
+/// <summary>
+/// Counts laps and ends the race. The static flags are read by the checkpoint, car and scoreboard
+/// scripts.
+/// </summary>
+[Serializable]
+public class TriggerScript : UnityEngine.MonoBehaviour
+{
+	[NonSerialized]
+	public static int lap = 1;
+
+	[NonSerialized]
+	public static int totalLap = 1;
+
+	[NonSerialized]
+	public static bool finishedLap;
+
+	[NonSerialized]
+	public static bool gameOver;
+
+	private UnityEngine.GUIText LapText;
+
+	private bool isPlayingAIMode;
+
+	public virtual void Awake()
+	{
+		if (UnityEngine.Application.loadedLevel >= 8)
+		{
+			isPlayingAIMode = true;
+		}
+		else
+		{
+			isPlayingAIMode = false;
+		}
+		if (isPlayingAIMode)
+		{
+			// If the lap setting is missing, 1 lap is used and saved.
+			if (UnityEngine.PlayerPrefs.HasKey("_kNumberOfLaps"))
+			{
+				totalLap = UnityEngine.PlayerPrefs.GetInt("_kNumberOfLaps");
+			}
+			else
+			{
+				totalLap = 1;
+				UnityEngine.PlayerPrefs.SetInt("_kNumberOfLaps", 1);
+			}
+		}
+		else
+		{
+			totalLap = 1;
+		}
+	}
+
+	public virtual void Start()
+	{
+		// The statics outlive a scene, so they are reset here on each load.
+		lap = 1;
+		gameOver = false;
+		finishedLap = false;
+		LapText = ((UnityEngine.GUIText)UnityEngine.GameObject.Find("_LapText").GetComponent<UnityEngine.GUIText>());
+	}
+
+	public virtual void OnTriggerExit(UnityEngine.Collider Car)
+	{
+		bool directionCorrect = true;
+		// Only the car's bottom collider leaving the finish trigger counts, and only after a full
+		// checkpoint loop. Clearing directionCheck stops one pass from counting twice.
+		if (((UnityEngine.Object)((UnityEngine.Component)((UnityEngine.Component)Car).collider).gameObject).name == "Collider_Bottom" && TriggerDirectioncheck.directionCheck == directionCorrect)
+		{
+			lap++;
+			LapText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Lap: ", System.Convert.ToString( lap)), "/"), System.Convert.ToString( totalLap));
+			TriggerDirectioncheck.directionCheck = false;
+			UnityEngine.GameObject FinishedCollider = UnityEngine.GameObject.Find("FinishedCollider");
+			UnityEngine.Object.Destroy((UnityEngine.Object)FinishedCollider);
+		}
+	}
+
+	public virtual void Update()
+	{
+		// After the last lap, lap is one past totalLap, so the display is held at
+		// totalLap/totalLap.
+		if (lap > totalLap)
+		{
+			LapText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Lap: ", System.Convert.ToString( totalLap)), "/"), System.Convert.ToString( totalLap));
+		}
+		else
+		{
+			LapText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Lap: ", System.Convert.ToString( lap)), "/"), System.Convert.ToString( totalLap));
+		}
+		if (lap > totalLap)
+		{
+			if (!isPlayingAIMode)
+			{
+				if (((UnityEngine.Behaviour)UnityEngine.GameObject.Find("_TrackTimer").GetComponent<TimerFunction1>()).enabled)
+				{
+					// An equal time matches neither branch, so the race neither finishes nor ends.
+					if (TimerFunction1.completedMilliSeconds < BestTimeScript.bestMilliSeconds)
+					{
+						string bestRecord = mathUtil.totol_ms_TO_min_sec_ms(TimerFunction1.completedMilliSeconds);
+						UnityEngine.PlayerPrefs.SetString("_kBestTimeString", bestRecord);
+						UnityEngine.PlayerPrefs.SetInt("_kBestMilliSeconds", TimerFunction1.completedMilliSeconds);
+						BestTimeScript.bestMilliSeconds = TimerFunction1.completedMilliSeconds;
+						finishedLap = true;
+						Car.gameOver = false;
+						gameOver = false;
+					}
+					else if (TimerFunction1.completedMilliSeconds > BestTimeScript.bestMilliSeconds)
+					{
+						string bestRecord = mathUtil.totol_ms_TO_min_sec_ms(BestTimeScript.bestMilliSeconds);
+						UnityEngine.PlayerPrefs.SetString("_kBestTimeString", bestRecord);
+						UnityEngine.PlayerPrefs.SetInt("_kBestMilliSeconds", BestTimeScript.bestMilliSeconds);
+						Car.gameOver = true;
+						finishedLap = false;
+						gameOver = true;
+					}
+				}
+				else if (((UnityEngine.Behaviour)UnityEngine.GameObject.Find("_TrackTimer").GetComponent<ReverseTimerScript1>()).enabled)
+				{
+					UnityEngine.GUIText revTimerText = (UnityEngine.GUIText)UnityEngine.GameObject.Find("_TrackTimer").GetComponent(typeof(UnityEngine.GUIText));
+					// In reverse-timer mode, finishing before the timer reads "00:00:00" sets
+					// gameOver.
+					if (revTimerText.text != "00:00:00")
+					{
+						gameOver = true;
+					}
+				}
+			}
+			else
+			{
+				// Races against computer cars always end as finished, with no best-time check.
+				finishedLap = true;
+				Car.gameOver = false;
+				gameOver = false;
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

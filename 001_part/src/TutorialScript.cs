@@ -1,0 +1,141 @@
+using System;
+
+/// <summary>
+/// Tutorial pages 1 to 7 drawn over a background, with back, next and previous buttons.
+/// </summary>
+[Serializable]
+public class TutorialScript : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.Texture2D imgAbout;
+
+	public UnityEngine.Texture2D imgControls1;
+
+	public UnityEngine.Texture2D imgControls2;
+
+	public UnityEngine.Texture2D imgOtherControls;
+
+	public UnityEngine.Texture2D imgGameMode;
+
+	public UnityEngine.Texture2D imgDrift;
+
+	public UnityEngine.Texture2D imgSoundControls;
+
+	public UnityEngine.Texture2D imgIpodControls;
+
+	public UnityEngine.Texture2D backTexture;
+
+	public UnityEngine.GUIStyle rightBtnStyle;
+
+	public UnityEngine.GUIStyle leftBtnStyle;
+
+	public UnityEngine.GUIStyle customGuiStyle_menu;
+
+	private int imgNo;
+
+	public float throttleLeftButtonAlpha;
+
+	public float throttleRightButtonAlpha;
+
+	public TutorialScript()
+	{
+		imgNo = 1;
+	}
+
+	public virtual void OnGUI()
+	{
+		// Both the background and the page are drawn before the scale matrix is set, so they use
+		// real screen pixels.
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)0), ((float)0), ((float)UnityEngine.Screen.width), ((float)UnityEngine.Screen.height)), (UnityEngine.Texture)backTexture);
+		int currentImage = imgNo;
+		switch (currentImage)
+		{
+		case 1:
+		{
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)10), ((float)10), ((float)UnityEngine.Screen.width - 20), ((float)UnityEngine.Screen.height - 20)), (UnityEngine.Texture)imgAbout);
+			break;
+		}
+		case 2:
+		{
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)10), ((float)10), ((float)UnityEngine.Screen.width - 20), ((float)UnityEngine.Screen.height - 20)), (UnityEngine.Texture)imgControls1);
+			break;
+		}
+		case 3:
+		{
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)10), ((float)10), ((float)UnityEngine.Screen.width - 20), ((float)UnityEngine.Screen.height - 20)), (UnityEngine.Texture)imgControls2);
+			break;
+		}
+		case 4:
+		{
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)10), ((float)10), ((float)UnityEngine.Screen.width - 20), ((float)UnityEngine.Screen.height - 20)), (UnityEngine.Texture)imgOtherControls);
+			break;
+		}
+		case 5:
+		{
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)10), ((float)10), ((float)UnityEngine.Screen.width - 20), ((float)UnityEngine.Screen.height - 20)), (UnityEngine.Texture)imgGameMode);
+			break;
+		}
+		case 6:
+		{
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)10), ((float)10), ((float)UnityEngine.Screen.width - 20), ((float)UnityEngine.Screen.height - 20)), (UnityEngine.Texture)imgDrift);
+			break;
+		}
+		case 7:
+		{
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)10), ((float)10), ((float)UnityEngine.Screen.width - 20), ((float)UnityEngine.Screen.height - 20)), (UnityEngine.Texture)imgSoundControls);
+			break;
+		}
+		}
+		// The buttons are laid out for a 480x320 screen and scaled to fit. For example, on 960x640
+		// both scale factors are 2.
+		float trueWidth = ((float)UnityEngine.Screen.width) / 480f;
+		float trueHeight = ((float)UnityEngine.Screen.height) / 320f;
+		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(new UnityEngine.Vector3(((float)0), ((float)0), ((float)0)), UnityEngine.Quaternion.identity, new UnityEngine.Vector3(trueWidth, trueHeight, ((float)1)));
+		// The back button hands control back to MainMenu and disables this script.
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect(((float)176), ((float)268), ((float)120), ((float)32)), string.Empty, customGuiStyle_menu))
+		{
+			MainMenu.isAnimate = false;
+			((UnityEngine.Behaviour)((UnityEngine.Component)this).gameObject.GetComponent<MainMenu>()).enabled = true;
+			((UnityEngine.Behaviour)((UnityEngine.Component)this).gameObject.GetComponent<TutorialScript>()).enabled = false;
+		}
+		// The arrow that can't move further is dimmed to 0.4 alpha: left on page 1, right on page
+		// 7.
+		if (imgNo == 1)
+		{
+			throttleLeftButtonAlpha = 0.4f;
+			throttleRightButtonAlpha = 1f;
+		}
+		else if (imgNo == 7)
+		{
+			throttleLeftButtonAlpha = 1f;
+			throttleRightButtonAlpha = 0.4f;
+		}
+		else
+		{
+			throttleLeftButtonAlpha = 1f;
+			throttleRightButtonAlpha = 1f;
+		}
+		float alpha = throttleRightButtonAlpha;
+		UnityEngine.Color guiColor = UnityEngine.GUI.color;
+		guiColor.a = alpha;
+		UnityEngine.GUI.color = guiColor;
+		// Clicks past either end are ignored, so imgNo stays within 1 to 7.
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect(((float)435), ((float)128), ((float)35), ((float)64)), string.Empty, rightBtnStyle) && imgNo < 7)
+		{
+			imgNo++;
+		}
+		// GUI.color is set before each button, because that alpha applies to everything drawn
+		// after it.
+		float alpha3 = throttleLeftButtonAlpha;
+		UnityEngine.Color guiColor2 = UnityEngine.GUI.color;
+		guiColor2.a = alpha3;
+		UnityEngine.GUI.color = guiColor2;
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect(((float)14), ((float)128), ((float)35), ((float)64)), string.Empty, leftBtnStyle) && imgNo > 1)
+		{
+			imgNo--;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,107 @@
+using System;
+using UnityEngine;
+using System.Collections;
+[Serializable]
+public class spark : MonoBehaviour
+{
+
+    public Transform Spark_;
+    private bool canDestroy;
+    private Rigidbody thisRigidbody;
+    private Transform thisTransform;
+    private Vector3 car_relativeVelocity;
+    public spark()
+    {
+    }
+
+    public virtual void Start()
+    {
+        thisRigidbody = ((Rigidbody)rigidbody);
+        thisTransform = ((Transform)transform);
+    }
+
+    /// <summary>
+    /// Layer 22 spawns a spark at each contact with half a second between them; layer 23 spawns
+    /// them all at once, only above 15 units forward speed.
+    /// </summary>
+    public virtual IEnumerator OnCollisionStay(Collision collision)
+    {
+        // Cleared on each stay callback so Update does not remove sparks while contact continues.
+        canDestroy = false;
+        if (collision.collider.gameObject.layer == 22)
+        {
+            int num0 = 0;
+            ContactPoint[] contactPoints = ((ContactPoint[])collision.contacts);
+            int num1 = ((System.Array)contactPoints).Length;
+            while ((num0 < num1))
+            {
+                UnityEngine.Object.Instantiate(Spark_, contactPoints[num0].point, Quaternion.identity);
+                yield return new WaitForSeconds(0.5F);
+                canDestroy = true;
+                num0++;
+            }
+        }
+
+        else
+        {
+            if (collision.collider.gameObject.layer == 23)
+            {
+                // Uses the forward speed from the previous Update, in car-local space.
+                if ((!((car_relativeVelocity.z <= 15))))
+                {
+                    int num2 = 0;
+                    ContactPoint[] contactPoints2 = ((ContactPoint[])collision.contacts);
+                    int num3 = ((System.Array)contactPoints2).Length;
+                    while ((num2 < num3))
+                    {
+                        UnityEngine.Object.Instantiate(Spark_, contactPoints2[num2].point, Quaternion.identity);
+                        canDestroy = true;
+                        num2++;
+                    }
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Each Find removes only one spark by name per call; the rest are removed by Update while
+    /// canDestroy stays true.
+    /// </summary>
+    public virtual void OnCollisionExit()
+    {
+        canDestroy = true;
+        if (((((UnityEngine.Object)GameObject.Find("mySpark(Clone)"))) != ((UnityEngine.Object)null)))
+        {
+            UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("mySpark(Clone)"));
+        }
+
+        if (((((UnityEngine.Object)GameObject.Find("mySpark"))) != ((UnityEngine.Object)null)))
+        {
+            UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("mySpark"));
+        }
+
+        canDestroy = true;
+    }
+
+    public virtual void Update()
+    {
+        // Local velocity, so z is speed along the car's own forward axis whatever its heading.
+        car_relativeVelocity = thisTransform.InverseTransformDirection(thisRigidbody.velocity);
+        if (canDestroy)
+        {
+            if (((((UnityEngine.Object)GameObject.Find("mySpark(Clone)"))) != ((UnityEngine.Object)null)))
+            {
+                UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("mySpark(Clone)"));
+            }
+
+            if (((((UnityEngine.Object)GameObject.Find("mySpark"))) != ((UnityEngine.Object)null)))
+            {
+                UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("mySpark"));
+            }
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}
