@@ -69,10 +69,9 @@ if (!(TriggerScript.finishedLap) && !(Car.gameOver))
 
 	public virtual void Convert_Secs_To_Format_MMSSMM(float seconds)
 	{
-		// Divides by 59, not 60, so 118 s reads as 2 minutes and 0 seconds; mins, finalsec and
-		// completedMilliSeconds all follow this split.
-		mins = (int) (sec / 59);
-		finalsec = sec - mins * 59;
+		// Minutes of 60 seconds; mins, finalsec and completedMilliSeconds all follow this split.
+		mins = (int) (sec / 60);
+		finalsec = sec - mins * 60;
 		mscheck = (int) sec;
 		// Hundredths of a second from the fractional part, e.g. sec 12.345 gives ms 34.5, shown as
 		// "35" after "F0" rounding.
@@ -91,8 +90,7 @@ convMs = ms.ToString("F0"); else
 convMs = RuntimeServices.op_Addition("0", ms.ToString("F0"));
 		goText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(convMins, ":"), convSec), ":"), convMs);
 		bestText = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Best: ", convMins), ":"), convSec), ":"), convMs);
-		// Total built from the same split parts shown on screen, so it follows the 59-second
-		// minutes.
+		// Total built from the same split parts shown on screen.
 		completedMilliSeconds = mathUtil.min_sec_ms_TO_total_ms(mins, (int) finalsec, (int) ms);
 	}
 

@@ -153,6 +153,10 @@ public class CarCamera : MonoBehaviour {
 			Destroy(GameObject.Find("SceneAudio"));
 		}
 		
+		// The view changes delete this key, so the forced switch to view 3 only comes if the
+		// player has not changed the view first.
+		PlayerPrefs.SetInt("_kForcefullyChangeCameraOnStartup",1);
+		StartCoroutine(changeModeForcefully());
 	}
 	
 	void Update () {

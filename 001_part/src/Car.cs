@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// The player's car; gameOver is set when a time trial ends slower than the best time.
+/// </summary>
+public class Car : MonoBehaviour {
+
+	public static bool gameOver;
+}
