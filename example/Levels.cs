@@ -12,6 +12,7 @@ public static class Levels
 	{
 		if (level == 0) Intro();
 		else if (level == 1) Loading();
+		// Level 3 is the menu that a race against computer cars goes back to (its gotoMainMenu).
 		else if (level <= 3) Menu();
 		else Track(level >= 8);
 	}
