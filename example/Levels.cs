@@ -176,8 +176,9 @@ public static class Levels
 		}
 		foreach (string n in new[] { "name_Car", "name_Car_AI_B", "name_Car_AI_C" })
 		{
-			Make(n).AddComponent<TextMesh>();
-			GameObject.Find(n).AddComponent<Renderer>();
+			GameObject label = Make(n);
+			label.AddComponent<TextMesh>();
+			label.AddComponent<Renderer>();
 		}
 		Make("Car_nameLabel").AddComponent<ShowPositionLabel>();
 		Make("Map_Camera").AddComponent<Camera>();

@@ -231,7 +231,8 @@ namespace UnityEngine
 			if (pendingLevel >= 0) Load();
 		}
 
-		static IEnumerable<MonoBehaviour> Live() { return scene.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>().ToList()); }
+		/// <summary>The scripts of the scene; callers copy it before calling any message.</summary>
+		static IEnumerable<MonoBehaviour> Live() { return scene.SelectMany(g => g.components.OfType<MonoBehaviour>()); }
 
 		static void Awake()
 		{
