@@ -217,6 +217,8 @@ namespace UnityEngine
 			Awake();
 			foreach (MonoBehaviour m in Live().Where(m => m.enabled && !m.started).ToList())
 			{
+				// An earlier Start may have destroyed it.
+				if (!m) continue;
 				m.started = true;
 				if (Call(m, "Start", null) is IEnumerator e) m.StartCoroutine(e);
 			}
