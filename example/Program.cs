@@ -1,6 +1,8 @@
-// The example: plays the host's part as the Unity player would. It loads level 0, runs the player
-// loop in frames of 0.02 s, and reads the player's moves from standard input, one a line:
-//   tap X Y        a touch ending at a screen point (pixels from the bottom left of 480x320)
+// The example: plays the host's part as the Unity player would, on a desktop or on the platform
+// given as its argument (Android, IPhonePlayer). It loads level 0, runs the player loop in frames
+// of 0.02 s, and reads the player's moves from standard input, one a line:
+//   tap X Y        a touch at a screen point (pixels from the bottom left of 480x320), beginning
+//                  in one frame and ending in the next
 //   key K [K...]   keys held and pressed for one frame ("c", "leftshift m", "escape")
 //   wait S         S seconds of frames
 //   pass NAME      the player's car passes a trigger ("pass 1-281" passes a numbered range)
@@ -14,9 +16,12 @@ static class Program
 {
 	const float Dt = 0.02f;
 	static int urls, movies;
+	static int[] asked = new int[5];
+	static bool quit;
 
-	static void Main()
+	static void Main(string[] args)
 	{
+		if (args.Length > 0) Application.platform = Enum.Parse<RuntimePlatform>(args[0]);
 		PlayerLoop.LevelBuilder = (level, name) => { Console.WriteLine("  level loaded: " + name); Levels.Build(level, name); };
 		Application.LoadLevel(0);
 		PlayerLoop.Frame(Dt);
@@ -26,7 +31,12 @@ static class Program
 		{
 			string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (w.Length == 0) continue;
-			if (w[0] == "tap") Input.AddTouch(float.Parse(w[1]), float.Parse(w[2]));
+			if (w[0] == "tap")
+			{
+				Input.AddTouch(float.Parse(w[1]), float.Parse(w[2]), TouchPhase.Began);
+				PlayerLoop.Frame(Dt);
+				Input.AddTouch(float.Parse(w[1]), float.Parse(w[2]));
+			}
 			else if (w[0] == "key") Input.Press(w.Skip(1).ToArray());
 			else if (w[0] == "wait") { PlayerLoop.Run(float.Parse(w[1]), Dt); Show(line); continue; }
 			else if (w[0] == "pass")
@@ -52,10 +62,20 @@ static class Program
 			Console.WriteLine("  label " + t.name + ": " + t.text);
 		List<string> shown = UnityEngine.Object.FindObjectsOfType<GUITexture>().Where(t => t.enabled).Select(t => t.name).ToList();
 		if (shown.Count > 0) Console.WriteLine("  images: " + string.Join(", ", shown));
+		CarCamera chase = UnityEngine.Object.FindObjectsOfType<CarCamera>().FirstOrDefault();
+		if (chase) Console.WriteLine("  camera at " + chase.transform.position + (RenderSettings.skybox ? ", sky " + RenderSettings.skybox.name : ""));
 		if (GUI.drawn.Count > 0) Console.WriteLine("  gui: " + string.Join(", ", GUI.drawn));
 		foreach (string url in Application.openedURLs.Skip(urls)) Console.WriteLine("  url opened: " + url);
 		foreach (string movie in Handheld.moviesPlayed.Skip(movies)) Console.WriteLine("  movie played: " + movie);
 		urls = Application.openedURLs.Count;
 		movies = Handheld.moviesPlayed.Count;
+		foreach (string banner in AdMobAndroid.banners.Skip(asked[0])) Console.WriteLine("  ad: AdMob banner made: " + banner);
+		int[] now = { AdMobAndroid.banners.Count, AdMobAndroid.refreshes, AppLovin.interstitialsShown, AdmobAd.interstitialsLoaded, RevMob.started == null ? 0 : RevMob.started.fullscreensShown };
+		string[] what = { null, "AdMob banner refreshed", "AppLovin interstitial shown", "AdMob interstitial loaded", "RevMob fullscreen shown" };
+		for (int i = 1; i < now.Length; i++)
+			if (now[i] > asked[i]) Console.WriteLine("  ad: " + what[i] + " x" + (now[i] - asked[i]));
+		asked = now;
+		if (Application.quitRequested && !quit) Console.WriteLine("  quit");
+		quit = Application.quitRequested;
 	}
 }

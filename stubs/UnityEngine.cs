@@ -228,6 +228,7 @@ namespace UnityEngine
 			Each("LateUpdate");
 			GUI.Begin();
 			Each("OnGUI");
+			GUI.End();
 			foreach (KeyValuePair<int, Action> a in later.Where(a => a.Key <= frameCount).ToList()) { later.Remove(a); a.Value(); }
 			Input.Clear();
 			if (pendingLevel >= 0) Load();
@@ -466,8 +467,11 @@ namespace UnityEngine
 		public static List<string> drawn = new List<string>();
 		static Vector2 offset;
 		static bool used;
+		/// <summary>The button a touch began on, as Unity's hot control; it alone can be pressed.</summary>
+		static object hot;
 
 		internal static void Begin() { color = Color.white; matrix = Matrix4x4.identity; offset = new Vector2(); used = false; }
+		internal static void End() { if (Input.touches.Any(t => t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled)) hot = null; }
 
 		public static Rect Window(int id, Rect rect, WindowFunction func, string text, GUIStyle style)
 		{
@@ -478,16 +482,24 @@ namespace UnityEngine
 			return rect;
 		}
 
-		/// <summary>True once a frame, for a touch ending inside the rect (the tap is then used up).</summary>
+		/// <summary>
+		/// True once a frame, for a touch ending inside the rect that began inside it while it was
+		/// drawn (the tap is then used up).
+		/// </summary>
 		public static bool Button(Rect rect, string text, GUIStyle style)
 		{
+			if (text != "") drawn.Add("button " + text);
+			object id = (rect.x + offset.x, rect.y + offset.y, rect.width, rect.height, matrix);
 			foreach (Touch t in Input.touches)
 			{
 				Vector2 p = matrix.Inverse(new Vector2(t.position.x, Screen.height - t.position.y));
-				if (!used && t.phase == TouchPhase.Ended && rect.Contains(new Vector2(p.x - offset.x, p.y - offset.y))) return used = true;
+				if (!rect.Contains(new Vector2(p.x - offset.x, p.y - offset.y))) continue;
+				if (t.phase == TouchPhase.Began) hot = id;
+				else if (!used && t.phase == TouchPhase.Ended && id.Equals(hot)) return used = true;
 			}
 			return false;
 		}
+		public static bool Button(Rect rect, string text) { return Button(rect, text, GUIStyle.none); }
 
 		public static void DrawTexture(Rect rect, Texture image) { drawn.Add("texture " + (image ? image.name : "none")); }
 		public static void Label(Rect rect, string text) { drawn.Add("label " + text); }

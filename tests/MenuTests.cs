@@ -64,10 +64,16 @@ public class MenuTests : Play
 		Assert.False(Script<MainMenu>().enabled);
 		Tap(Back, Top);
 		Assert.True(Images() && Script<MainMenu>().enabled && !Script<TrackSelectionScript>().enabled);
+		Tap(100, 200);
+		Assert.True(Drawn("window 1"));
+		Tap(Back, Top);
 		Tap(100, 120);
 		Assert.True(Drawn("texture imgAbout"));
+		Tap(450, 160);
 		Tap(230, 36);
 		Assert.True(Script<MainMenu>().enabled && !Script<TutorialScript>().enabled);
+		Tap(45, 140);
+		Assert.True(Drawn("texture imgControls1"));
 		Assert.False(MainMenu.isAnimate);
 	}
 
@@ -105,8 +111,7 @@ public class MenuTests : Play
 		Assert.Equal(3, Application.openedURLs.Count);
 		Assert.Equal(2, Application.loadedLevel);
 		Tap(Left, Arrows);
-		Input.AddTouch(Forward, Top);
-		Frame();
+		Touch(Forward, Top);
 		Assert.True(Find("LoadingScreen").guiTexture.enabled);
 		Assert.Null(Find("catamount"));
 		Frame();
@@ -121,6 +126,13 @@ public class MenuTests : Play
 	{
 		Load("2");
 		Tap(100, 200);
+		// A touch that began off the Back button doesn't press it.
+		Input.AddTouch(300, 20, TouchPhase.Began);
+		Frame();
+		Input.AddTouch(Back, Top);
+		Frame();
+		Frame();
+		Assert.True(Drawn("window 1"));
 		Tap(Middle, Panel);
 		Tap(Forward, Top);
 		Tap(Back, Top);

@@ -12,7 +12,6 @@ public abstract class Play : System.IDisposable
 	{
 		PlayerLoop.Reset();
 		Levels.Install();
-		Car.gameOver = false;
 		TriggerDirectioncheck.directionCheck = false;
 		TriggerDirectioncheck.positionStatus_buggyA = TriggerDirectioncheck.positionStatus_buggyB = TriggerDirectioncheck.positionStatus_buggyC = 0;
 		AdMobAndroid.banners.Clear();
@@ -28,8 +27,10 @@ public abstract class Play : System.IDisposable
 	protected static GameObject Find(string name) { return GameObject.Find(name); }
 	protected static string Text(string name) { return Find(name).GetComponent<GUIText>().text; }
 
-	/// <summary>A tap ending at a screen point, and a frame after it.</summary>
-	protected static void Tap(float x, float y) { Input.AddTouch(x, y); Frame(); Frame(); }
+	/// <summary>A touch beginning at a screen point in one frame and ending there in the next.</summary>
+	protected static void Touch(float x, float y) { Input.AddTouch(x, y, TouchPhase.Began); Frame(); Input.AddTouch(x, y); Frame(); }
+	/// <summary>A tap, and a frame after it.</summary>
+	protected static void Tap(float x, float y) { Touch(x, y); Frame(); }
 	protected static void Key(params string[] keys) { Input.Press(keys); Frame(); }
 	protected static void Pass(int from, int to, string car = "Car")
 	{

@@ -6,12 +6,21 @@ public class RaceTests : Play
 	static string Place(string car) { return Find("name_" + car).GetComponent<TextMesh>().text; }
 
 	[Fact]
-	public void TimerWaits3SecondsThenCountsSixtySecondMinutes()
+	public void TimerWaits3SecondsThenCountsTheWholeTimePassedInSixtySecondMinutes()
 	{
 		Load("4_Track1_C1");
 		Run(2.9f);
 		Assert.Equal("00:00:00", Text("_TrackTimer"));
-		Run(67.1f);
+		string last = "00:00:00";
+		for (int i = 0; i < 150; i++)
+		{
+			Frame();
+			string text = Text("_TrackTimer");
+			Assert.Equal(mathUtil.totol_ms_TO_min_sec_ms(TimerFunction1.completedMilliSeconds), text);
+			Assert.True(string.CompareOrdinal(text, last) >= 0, text + " after " + last);
+			last = text;
+		}
+		Run(64.1f);
 		Assert.StartsWith("01:10:", Text("_TrackTimer"));
 		Assert.Equal("Best: " + Text("_TrackTimer"), TimerFunction1.bestText);
 		Assert.InRange(TimerFunction1.completedMilliSeconds, 70000, 70100);
@@ -44,6 +53,7 @@ public class RaceTests : Play
 		Assert.Matches(@"^\d\d:\d\d:\d\d$", PlayerPrefs.GetString("_kBestTimeString"));
 		Assert.Equal(mathUtil.totol_ms_TO_min_sec_ms(best), PlayerPrefs.GetString("_kBestTimeString"));
 		string shown = Text("_TrackTimer");
+		Assert.Equal(PlayerPrefs.GetString("_kBestTimeString"), shown);
 		Run(1);
 		Assert.Equal(shown, Text("_TrackTimer"));
 
@@ -54,6 +64,17 @@ public class RaceTests : Play
 		Frame();
 		Assert.True(Car.gameOver && TriggerScript.gameOver && !TriggerScript.finishedLap);
 		Assert.Equal(best, PlayerPrefs.GetInt("_kBestMilliSeconds"));
+
+		Load("4_Track1_C1");
+		Run(2.9f);
+		Assert.Equal("00:00:00", Text("_TrackTimer"));
+		Run(1.1f);
+		Pass(1, 281);
+		Levels.Pass("FinishLine");
+		Frame();
+		Assert.True(TriggerScript.finishedLap);
+		Assert.InRange(PlayerPrefs.GetInt("_kBestMilliSeconds"), 1, best - 1);
+		Assert.Equal(Text("_TrackTimer"), PlayerPrefs.GetString("_kBestTimeString"));
 	}
 
 	[Fact]

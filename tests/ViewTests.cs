@@ -89,11 +89,54 @@ public class ViewTests : Play
 		Assert.Equal(1, AppLovin.interstitialsShown);
 		Assert.Equal(0, PlayerPrefs.GetInt("_kShutDownIpodOnGameState"));
 		GameObject scripts = Find("_ScriptsObject");
+		Run(3.5f);
 		Tap(460, 300);
 		Assert.True(scripts.GetComponent<PauseMenuScript>().enabled);
 		Assert.False(scripts.GetComponent<NewGame>().enabled || Find("Car").GetComponent<Car>().enabled);
 		Assert.Equal(1, Screen.sleepTimeout);
 		Assert.Equal(0, Time.timeScale);
+		Run(5);
+		string shown = Text("_TrackTimer");
+		Touch(240, 190);
+		Assert.False(scripts.GetComponent<PauseMenuScript>().enabled);
+		Assert.True(scripts.GetComponent<NewGame>().enabled && Find("Car").GetComponent<Car>().enabled);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(shown, Text("_TrackTimer"));
+		Run(1);
+		Assert.NotEqual(shown, Text("_TrackTimer"));
+	}
+
+	[Fact]
+	public void PauseMenuGoesBackToLevel3WithTimeRunningAndARaceStartsFromThere()
+	{
+		Load("8_Track1_AI_C1");
+		Frame();
+		Tap(460, 300);
+		Tap(240, 130);
+		Assert.Equal("3", Application.loadedLevelName);
+		Assert.Equal(1, Time.timeScale);
+		foreach (float[] p in new[] { new float[] { 100, 200 }, new float[] { 200, 120 }, new float[] { 200, 120 }, new float[] { 450, 280 } }) Tap(p[0], p[1]);
+		Assert.Equal("4_Track1_C1", Application.loadedLevelName);
+		Run(4);
+		Assert.NotEqual("00:00:00", Text("_TrackTimer"));
+	}
+
+	[Fact]
+	public void PhoneTapsKeepTheirViewPast4SecondsAndTwoFingerTapsAreRestored()
+	{
+		PlayerPrefs.SetInt("_kUseMobileControls", 1);
+		Load("4_Track1_C1");
+		Run(1);
+		Tap(100, 100);
+		Run(3.5f);
+		Assert.Equal(4, View());
+		Input.AddTouch(300, 200, TouchPhase.Stationary);
+		Input.AddTouch(100, 100);
+		Frame();
+		Assert.Equal(5, View());
+		Chase().ChangeToTemporaryCamMode();
+		Chase().RestoreCamMode();
+		Assert.Equal(5, View());
 	}
 
 	class Spawned : MonoBehaviour

@@ -6,4 +6,9 @@ using UnityEngine;
 public class Car : MonoBehaviour {
 
 	public static bool gameOver;
+
+	void Start(){
+		// The static outlives a scene, so each race starts without the last one's game over.
+		gameOver=false;
+	}
 }

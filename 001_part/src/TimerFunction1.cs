@@ -70,12 +70,13 @@ if (!(TriggerScript.finishedLap) && !(Car.gameOver))
 	public virtual void Convert_Secs_To_Format_MMSSMM(float seconds)
 	{
 		// Minutes of 60 seconds; mins, finalsec and completedMilliSeconds all follow this split.
+		// finalsec and ms keep only the whole seconds and hundredths passed, so "F0" shows them as
+		// they are.
 		mins = (int) (sec / 60);
-		finalsec = sec - mins * 60;
+		finalsec = (int) (sec - mins * 60);
 		mscheck = (int) sec;
-		// Hundredths of a second from the fractional part, e.g. sec 12.345 gives ms 34.5, shown as
-		// "35" after "F0" rounding.
-		ms = 100 * (sec - mscheck);
+		// Hundredths of a second from the fractional part, e.g. sec 12.345 gives ms 34.
+		ms = (int) (100 * (sec - mscheck));
 		string convMins = default(string);
 		string convSec = default(string);
 		string convMs = default(string);

@@ -266,6 +266,9 @@ public class CarCamera : MonoBehaviour {
 								CamMode=1;
 							}
 							CacheCamMode();
+							if(PlayerPrefs.HasKey("_kForcefullyChangeCameraOnStartup")){
+								PlayerPrefs.DeleteKey("_kForcefullyChangeCameraOnStartup");
+							}
 							
 							if(isPlayingAIMode){
 								GameObject.Find("name_Car_AI_C").renderer.enabled=true;
@@ -305,6 +308,7 @@ public class CarCamera : MonoBehaviour {
 						} else if(CamMode==6){
 							CamMode=1;
 						}
+						CacheCamMode();
 						
 						if(isPlayingAIMode){
 							if(CamMode==6 || CamMode==1){
