@@ -15,8 +15,8 @@ using UnityEngine;
 static class Program
 {
 	const float Dt = 0.02f;
-	static int urls, movies;
-	static int[] asked = new int[5];
+	static int urls, movies, banners;
+	static int[] asked = new int[4];
 	static bool quit;
 
 	static void Main(string[] args)
@@ -67,12 +67,13 @@ static class Program
 		if (GUI.drawn.Count > 0) Console.WriteLine("  gui: " + string.Join(", ", GUI.drawn));
 		foreach (string url in Application.openedURLs.Skip(urls)) Console.WriteLine("  url opened: " + url);
 		foreach (string movie in Handheld.moviesPlayed.Skip(movies)) Console.WriteLine("  movie played: " + movie);
+		foreach (string banner in AdMobAndroid.banners.Skip(banners)) Console.WriteLine("  ad: AdMob banner made: " + banner);
 		urls = Application.openedURLs.Count;
 		movies = Handheld.moviesPlayed.Count;
-		foreach (string banner in AdMobAndroid.banners.Skip(asked[0])) Console.WriteLine("  ad: AdMob banner made: " + banner);
-		int[] now = { AdMobAndroid.banners.Count, AdMobAndroid.refreshes, AppLovin.interstitialsShown, AdmobAd.interstitialsLoaded, RevMob.started == null ? 0 : RevMob.started.fullscreensShown };
-		string[] what = { null, "AdMob banner refreshed", "AppLovin interstitial shown", "AdMob interstitial loaded", "RevMob fullscreen shown" };
-		for (int i = 1; i < now.Length; i++)
+		banners = AdMobAndroid.banners.Count;
+		int[] now = { AdMobAndroid.refreshes, AppLovin.interstitialsShown, AdmobAd.interstitialsLoaded, RevMob.started == null ? 0 : RevMob.started.fullscreensShown };
+		string[] what = { "AdMob banner refreshed", "AppLovin interstitial shown", "AdMob interstitial loaded", "RevMob fullscreen shown" };
+		for (int i = 0; i < now.Length; i++)
 			if (now[i] > asked[i]) Console.WriteLine("  ad: " + what[i] + " x" + (now[i] - asked[i]));
 		asked = now;
 		if (Application.quitRequested && !quit) Console.WriteLine("  quit");
