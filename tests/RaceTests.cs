@@ -21,9 +21,9 @@ public class RaceTests : Play
 			last = text;
 		}
 		Run(64.1f);
-		Assert.StartsWith("01:10:", Text("_TrackTimer"));
+		Assert.StartsWith("01:07:", Text("_TrackTimer"));
 		Assert.Equal("Best: " + Text("_TrackTimer"), TimerFunction1.bestText);
-		Assert.InRange(TimerFunction1.completedMilliSeconds, 70000, 70100);
+		Assert.InRange(TimerFunction1.completedMilliSeconds, 67000, 67100);
 		Car.gameOver = true;
 		string shown = Text("_TrackTimer");
 		Run(1);
@@ -39,7 +39,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void TimeTrialSavesABetterTimeAndASlowerOneIsGameOver()
+	public void TimeTrialSavesABetterTimeAndASlowerOneIsGameOverAndAnEqualOrCountDownFinishEnds()
 	{
 		Load("4_Track1_C1");
 		Run(5);
@@ -56,6 +56,14 @@ public class RaceTests : Play
 		Assert.Equal(PlayerPrefs.GetString("_kBestTimeString"), shown);
 		Run(1);
 		Assert.Equal(shown, Text("_TrackTimer"));
+
+		Load("4_Track1_C1");
+		Run(5);
+		Pass(1, 281);
+		Levels.Pass("FinishLine");
+		Frame();
+		Assert.True(TriggerScript.finishedLap && !Car.gameOver);
+		Assert.Equal(best, PlayerPrefs.GetInt("_kBestMilliSeconds"));
 
 		Load("4_Track1_C1");
 		Run(8);
@@ -75,6 +83,15 @@ public class RaceTests : Play
 		Assert.True(TriggerScript.finishedLap);
 		Assert.InRange(PlayerPrefs.GetInt("_kBestMilliSeconds"), 1, best - 1);
 		Assert.Equal(Text("_TrackTimer"), PlayerPrefs.GetString("_kBestTimeString"));
+
+		Load("4_Track1_C1");
+		Find("_TrackTimer").GetComponent<TimerFunction1>().enabled = false;
+		Find("_TrackTimer").GetComponent<ReverseTimerScript1>().enabled = true;
+		Find("_TrackTimer").GetComponent<GUIText>().text = "00:20:00";
+		Pass(1, 281);
+		Levels.Pass("FinishLine");
+		Frame();
+		Assert.True(TriggerScript.finishedLap && !TriggerScript.gameOver);
 	}
 
 	[Fact]
@@ -90,8 +107,8 @@ public class RaceTests : Play
 		Levels.Pass("5");
 		Assert.Equal("3", TriggerDirectioncheck.triggerPosition.name);
 		Assert.Equal("Wrong Way", wrongWay.text);
-		Levels.Pass("5");
-		Assert.Equal("6", TriggerDirectioncheck.triggerPosition.name);
+		Levels.Pass("6");
+		Assert.Equal("7", TriggerDirectioncheck.triggerPosition.name);
 		Find("Car").GetComponent<TriggerDirectioncheck>().resetOnFall();
 		Assert.Equal("1", TriggerDirectioncheck.triggerPosition.name);
 		Levels.Pass("1");

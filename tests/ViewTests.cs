@@ -165,10 +165,9 @@ public class ViewTests : Play
 		Run(0.2f);
 		Assert.Equal(0, Clones("mySpark(Clone)"));
 
-		car.SendMessage("OnCollisionStay", Hit(22));
-		Frame();
+		for (int i = 0; i < 5; i++) { car.SendMessage("OnCollisionStay", Hit(22)); Frame(); }
 		Assert.Equal(2, Spawned.count);
-		Run(0.4f);
+		Run(0.3f);
 		Assert.Equal(2, Spawned.count);
 		Run(0.2f);
 		Assert.Equal(3, Spawned.count);

@@ -40,8 +40,8 @@ public class TimerFunction1 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// Update starts a new coroutine every frame; each one adds one frame's deltaTime once its
-		// three-second wait has passed, so the first three seconds add no time.
+		// Update starts a new coroutine every frame. Those started in the first three seconds wait
+		// them out and only the first of them adds time; later ones add one frame's deltaTime each.
 		StartCoroutine_Auto(startTimer());
 	}
 
@@ -50,6 +50,8 @@ public class TimerFunction1 : MonoBehaviour
 if (!(show))
 {
 yield return new WaitForSeconds((float) 3);
+if (show)
+yield break;
 show = true;
 if (!(TriggerScript.finishedLap) && !(Car.gameOver))
 {

@@ -257,8 +257,8 @@ public class TriggerDirectioncheck : UnityEngine.MonoBehaviour
 				UnityEngine.Color textOverrideColor = UnityEngine.Color.red;
 			}
 			// When the hit checkpoint isn't the one just before the expected one, and no wrap is
-			// pending, progress is set to the hit checkpoint. The car then has to pass it again.
-			triggerNo = HitTriggerInt - 1;
+			// pending, progress is set to the hit checkpoint: the one after it is expected next.
+			triggerNo = HitTriggerInt;
 		}
 	}
 

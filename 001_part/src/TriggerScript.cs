@@ -94,8 +94,8 @@ public class TriggerScript : UnityEngine.MonoBehaviour
 			{
 				if (((UnityEngine.Behaviour)UnityEngine.GameObject.Find("_TrackTimer").GetComponent<TimerFunction1>()).enabled)
 				{
-					// An equal time matches neither branch, so the race neither finishes nor ends.
-					if (TimerFunction1.completedMilliSeconds < BestTimeScript.bestMilliSeconds)
+					// An equal time finishes the race, as a better one does, and keeps the same best.
+					if (TimerFunction1.completedMilliSeconds <= BestTimeScript.bestMilliSeconds)
 					{
 						string bestRecord = mathUtil.totol_ms_TO_min_sec_ms(TimerFunction1.completedMilliSeconds);
 						UnityEngine.PlayerPrefs.SetString("_kBestTimeString", bestRecord);
@@ -118,11 +118,11 @@ public class TriggerScript : UnityEngine.MonoBehaviour
 				else if (((UnityEngine.Behaviour)UnityEngine.GameObject.Find("_TrackTimer").GetComponent<ReverseTimerScript1>()).enabled)
 				{
 					UnityEngine.GUIText revTimerText = (UnityEngine.GUIText)UnityEngine.GameObject.Find("_TrackTimer").GetComponent(typeof(UnityEngine.GUIText));
-					// In reverse-timer mode, finishing before the timer reads "00:00:00" sets
-					// gameOver.
+					// In reverse-timer mode, finishing before the timer reads "00:00:00" finishes
+					// the race.
 					if (revTimerText.text != "00:00:00")
 					{
-						gameOver = true;
+						finishedLap = true;
 					}
 				}
 			}

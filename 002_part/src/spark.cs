@@ -7,6 +7,7 @@ public class spark : MonoBehaviour
 
     public Transform Spark_;
     private bool canDestroy;
+    private bool sparking;
     private Rigidbody thisRigidbody;
     private Transform thisTransform;
     private Vector3 car_relativeVelocity;
@@ -30,6 +31,13 @@ public class spark : MonoBehaviour
         canDestroy = false;
         if (collision.collider.gameObject.layer == 22)
         {
+            // One run of sparks at a time, so a contact kept over many physics steps still gets
+            // half a second between them.
+            if (sparking)
+            {
+                yield break;
+            }
+            sparking = true;
             int num0 = 0;
             ContactPoint[] contactPoints = ((ContactPoint[])collision.contacts);
             int num1 = ((System.Array)contactPoints).Length;
@@ -40,6 +48,7 @@ public class spark : MonoBehaviour
                 canDestroy = true;
                 num0++;
             }
+            sparking = false;
         }
 
         else
