@@ -4,6 +4,8 @@ using Xunit;
 public class RaceTests : Play
 {
 	static string Place(string car) { return Find("name_" + car).GetComponent<TextMesh>().text; }
+	/// <summary>The player's car passes every checkpoint in turn and the finish line, and a frame runs.</summary>
+	static void DriveTheLap() { Pass(1, 281); Levels.Pass("FinishLine"); Frame(); }
 
 	[Fact]
 	public void TimerWaits3SecondsThenCountsTheWholeTimePassedInSixtySecondMinutes()
@@ -43,9 +45,7 @@ public class RaceTests : Play
 	{
 		Load("4_Track1_C1");
 		Run(5);
-		Pass(1, 281);
-		Levels.Pass("FinishLine");
-		Frame();
+		DriveTheLap();
 		Assert.Equal("Lap: 1/1", Text("_LapText"));
 		Assert.True(TriggerScript.finishedLap);
 		int best = PlayerPrefs.GetInt("_kBestMilliSeconds");
@@ -59,17 +59,13 @@ public class RaceTests : Play
 
 		Load("4_Track1_C1");
 		Run(5);
-		Pass(1, 281);
-		Levels.Pass("FinishLine");
-		Frame();
+		DriveTheLap();
 		Assert.True(TriggerScript.finishedLap && !Car.gameOver);
 		Assert.Equal(best, PlayerPrefs.GetInt("_kBestMilliSeconds"));
 
 		Load("4_Track1_C1");
 		Run(8);
-		Pass(1, 281);
-		Levels.Pass("FinishLine");
-		Frame();
+		DriveTheLap();
 		Assert.True(Car.gameOver && TriggerScript.gameOver && !TriggerScript.finishedLap);
 		Assert.Equal(best, PlayerPrefs.GetInt("_kBestMilliSeconds"));
 
@@ -77,20 +73,17 @@ public class RaceTests : Play
 		Run(2.9f);
 		Assert.Equal("00:00:00", Text("_TrackTimer"));
 		Run(1.1f);
-		Pass(1, 281);
-		Levels.Pass("FinishLine");
-		Frame();
+		DriveTheLap();
 		Assert.True(TriggerScript.finishedLap);
 		Assert.InRange(PlayerPrefs.GetInt("_kBestMilliSeconds"), 1, best - 1);
 		Assert.Equal(Text("_TrackTimer"), PlayerPrefs.GetString("_kBestTimeString"));
 
 		Load("4_Track1_C1");
-		Find("_TrackTimer").GetComponent<TimerFunction1>().enabled = false;
-		Find("_TrackTimer").GetComponent<ReverseTimerScript1>().enabled = true;
-		Find("_TrackTimer").GetComponent<GUIText>().text = "00:20:00";
-		Pass(1, 281);
-		Levels.Pass("FinishLine");
-		Frame();
+		GameObject timer = Find("_TrackTimer");
+		timer.GetComponent<TimerFunction1>().enabled = false;
+		timer.GetComponent<ReverseTimerScript1>().enabled = true;
+		timer.GetComponent<GUIText>().text = "00:20:00";
+		DriveTheLap();
 		Assert.True(TriggerScript.finishedLap && !TriggerScript.gameOver);
 	}
 
@@ -129,9 +122,7 @@ public class RaceTests : Play
 		Levels.Pass("FinishLine");
 		Frame();
 		Assert.Equal("Lap: 2/2", Text("_LapText"));
-		Pass(1, 281);
-		Levels.Pass("FinishLine");
-		Frame();
+		DriveTheLap();
 		Levels.Pass("1");
 		Run(0.4f);
 		Assert.Empty(GUI.drawn);
