@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -83,16 +82,16 @@ if (!(TriggerScript.finishedLap) && !(Car.gameOver))
 		string convSec = default(string);
 		string convMs = default(string);
 if (mins < 10)
-convMins = RuntimeServices.op_Addition("0", mins.ToString("F0")); else 
+convMins = "0" + mins.ToString("F0"); else 
 convMins = mins.ToString("F0");
 if (finalsec >= 10)
 convSec = finalsec.ToString("F0"); else 
-convSec = RuntimeServices.op_Addition("0", finalsec.ToString("F0"));
+convSec = "0" + finalsec.ToString("F0");
 if (ms >= 10)
 convMs = ms.ToString("F0"); else 
-convMs = RuntimeServices.op_Addition("0", ms.ToString("F0"));
-		goText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(convMins, ":"), convSec), ":"), convMs);
-		bestText = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Best: ", convMins), ":"), convSec), ":"), convMs);
+convMs = "0" + ms.ToString("F0");
+		goText.text = convMins + ":" + convSec + ":" + convMs;
+		bestText = "Best: " + convMins + ":" + convSec + ":" + convMs;
 		// Total built from the same split parts shown on screen.
 		completedMilliSeconds = mathUtil.min_sec_ms_TO_total_ms(mins, (int) finalsec, (int) ms);
 	}

@@ -202,23 +202,23 @@ public class TriggerDirectioncheck : UnityEngine.MonoBehaviour
 				string name = null;
 				if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name == "Car")
 				{
-					name = Boo.Lang.Runtime.RuntimeServices.op_Addition("name_", ((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name);
+					name = "name_" + gameObject.name;
 					((UnityEngine.TextMesh)(object)UnityEngine.GameObject.Find(name).GetComponent(typeof(UnityEngine.TextMesh))).text = System.Convert.ToString( grade_buggyA);
 					UnityEngine.GameObject.Find(name).renderer.material.color = UnityEngine.Color.red;
 				}
 				else if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name == "Car_AI_B")
 				{
-					name = Boo.Lang.Runtime.RuntimeServices.op_Addition("name_", ((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name);
+					name = "name_" + gameObject.name;
 					((UnityEngine.TextMesh)(object)UnityEngine.GameObject.Find(name).GetComponent(typeof(UnityEngine.TextMesh))).text = System.Convert.ToString( grade_buggyB);
 					UnityEngine.GameObject.Find(name).renderer.material.color = UnityEngine.Color.red;
 				}
 				else if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name == "Car_AI_C")
 				{
-					name = Boo.Lang.Runtime.RuntimeServices.op_Addition("name_", ((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name);
+					name = "name_" + gameObject.name;
 					((UnityEngine.TextMesh)(object)UnityEngine.GameObject.Find(name).GetComponent(typeof(UnityEngine.TextMesh))).text = System.Convert.ToString( grade_buggyC);
 					UnityEngine.GameObject.Find(name).renderer.material.color = UnityEngine.Color.red;
 				}
-				RaceStats_GUIText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Pos: ", System.Convert.ToString( grade_buggyA)), "/3");
+				RaceStats_GUIText.text = "Pos: " + grade_buggyA + "/3";
 				// canFinallyShowUpTheScoreBoard makes sure the scoreboard is filled only once per
 				// race, even though more triggers follow.
 				if (TriggerScript.finishedLap && ((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name == "Car" && canFinallyShowUpTheScoreBoard)

@@ -69,7 +69,7 @@ public class TriggerScript : UnityEngine.MonoBehaviour
 		if (((UnityEngine.Object)((UnityEngine.Component)((UnityEngine.Component)Car).collider).gameObject).name == "Collider_Bottom" && TriggerDirectioncheck.directionCheck == directionCorrect)
 		{
 			lap++;
-			LapText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Lap: ", System.Convert.ToString( lap)), "/"), System.Convert.ToString( totalLap));
+			LapText.text = "Lap: " + lap + "/" + totalLap;
 			TriggerDirectioncheck.directionCheck = false;
 			UnityEngine.GameObject FinishedCollider = UnityEngine.GameObject.Find("FinishedCollider");
 			UnityEngine.Object.Destroy((UnityEngine.Object)FinishedCollider);
@@ -82,11 +82,11 @@ public class TriggerScript : UnityEngine.MonoBehaviour
 		// totalLap/totalLap.
 		if (lap > totalLap)
 		{
-			LapText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Lap: ", System.Convert.ToString( totalLap)), "/"), System.Convert.ToString( totalLap));
+			LapText.text = "Lap: " + totalLap + "/" + totalLap;
 		}
 		else
 		{
-			LapText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Lap: ", System.Convert.ToString( lap)), "/"), System.Convert.ToString( totalLap));
+			LapText.text = "Lap: " + lap + "/" + totalLap;
 		}
 		if (lap > totalLap)
 		{
