@@ -34,7 +34,7 @@ public class TimerFunction1 : MonoBehaviour
 	{
 		sec = 0;
 		completedMilliSeconds = 0;
-		goText = (GUIText) gameObject.GetComponent(typeof(GUIText));
+		goText = gameObject.GetComponent<GUIText>();
 	}
 
 	public virtual void Update()

@@ -72,7 +72,7 @@ public class TriggerDirectioncheck : UnityEngine.MonoBehaviour
 		}
 		if (isPlayingAIMode)
 		{
-			RaceStats_GUIText = ((UnityEngine.GUIText)UnityEngine.GameObject.Find("_RaceStats").GetComponent<UnityEngine.GUIText>());
+			RaceStats_GUIText = UnityEngine.GameObject.Find("_RaceStats").GetComponent<UnityEngine.GUIText>();
 		}
 	}
 
@@ -97,16 +97,16 @@ public class TriggerDirectioncheck : UnityEngine.MonoBehaviour
 		int HitTriggerInt = default(int);
 		// Passing checkpoint 280 removes FinishedCollider. The finish line then no longer blocks,
 		// so it is only cleared near the end of a full loop.
-		if (((UnityEngine.Object)((UnityEngine.Component)trigger).collider).name == System.Convert.ToString(_totalTriggers - 1) && (bool)(UnityEngine.Object)UnityEngine.GameObject.Find("FinishedCollider"))
+		if (trigger.collider.name == System.Convert.ToString(_totalTriggers - 1) && UnityEngine.GameObject.Find("FinishedCollider"))
 		{
-			UnityEngine.Object.Destroy((UnityEngine.Object)UnityEngine.GameObject.Find("FinishedCollider"));
+			UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("FinishedCollider"));
 		}
 		string collisionName = System.Convert.ToString( triggerNo);
 		nextTriggerName = System.Convert.ToString( triggerNo);
 		UnityEngine.GameObject wrongWayText = UnityEngine.GameObject.Find("WrongWayText");
 		// Only the expected checkpoint moves progress on. Any other trigger falls through to the
 		// resync below.
-		if (((UnityEngine.Object)((UnityEngine.Component)trigger).collider).name == collisionName)
+		if (trigger.collider.name == collisionName)
 		{
 			if (isPlayingAIMode)
 			{
@@ -138,18 +138,18 @@ public class TriggerDirectioncheck : UnityEngine.MonoBehaviour
 				// frozen.
 				if (!TriggerScript.finishedLap)
 				{
-					if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name == "Car")
+					if (gameObject.name == "Car")
 					{
 						// Progress score is checkpoint plus 281 times the lap. For example, lap 2
 						// at checkpoint 10 gives 10 + 562 = 572, and a higher score means further
 						// ahead.
 						positionStatus_buggyA = triggerNo + _totalTriggers * currentLap;
 					}
-					else if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name == "Car_AI_B")
+					else if (gameObject.name == "Car_AI_B")
 					{
 						positionStatus_buggyB = triggerNo + _totalTriggers * currentLap;
 					}
-					else if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name == "Car_AI_C")
+					else if (gameObject.name == "Car_AI_C")
 					{
 						positionStatus_buggyC = triggerNo + _totalTriggers * currentLap;
 					}
@@ -200,28 +200,28 @@ public class TriggerDirectioncheck : UnityEngine.MonoBehaviour
 					grade_buggyA = 3;
 				}
 				string name = null;
-				if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name == "Car")
+				if (gameObject.name == "Car")
 				{
 					name = "name_" + gameObject.name;
-					((UnityEngine.TextMesh)(object)UnityEngine.GameObject.Find(name).GetComponent(typeof(UnityEngine.TextMesh))).text = System.Convert.ToString( grade_buggyA);
+					UnityEngine.GameObject.Find(name).GetComponent<UnityEngine.TextMesh>().text = System.Convert.ToString( grade_buggyA);
 					UnityEngine.GameObject.Find(name).renderer.material.color = UnityEngine.Color.red;
 				}
-				else if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name == "Car_AI_B")
+				else if (gameObject.name == "Car_AI_B")
 				{
 					name = "name_" + gameObject.name;
-					((UnityEngine.TextMesh)(object)UnityEngine.GameObject.Find(name).GetComponent(typeof(UnityEngine.TextMesh))).text = System.Convert.ToString( grade_buggyB);
+					UnityEngine.GameObject.Find(name).GetComponent<UnityEngine.TextMesh>().text = System.Convert.ToString( grade_buggyB);
 					UnityEngine.GameObject.Find(name).renderer.material.color = UnityEngine.Color.red;
 				}
-				else if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name == "Car_AI_C")
+				else if (gameObject.name == "Car_AI_C")
 				{
 					name = "name_" + gameObject.name;
-					((UnityEngine.TextMesh)(object)UnityEngine.GameObject.Find(name).GetComponent(typeof(UnityEngine.TextMesh))).text = System.Convert.ToString( grade_buggyC);
+					UnityEngine.GameObject.Find(name).GetComponent<UnityEngine.TextMesh>().text = System.Convert.ToString( grade_buggyC);
 					UnityEngine.GameObject.Find(name).renderer.material.color = UnityEngine.Color.red;
 				}
 				RaceStats_GUIText.text = "Pos: " + grade_buggyA + "/3";
 				// canFinallyShowUpTheScoreBoard makes sure the scoreboard is filled only once per
 				// race, even though more triggers follow.
-				if (TriggerScript.finishedLap && ((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name == "Car" && canFinallyShowUpTheScoreBoard)
+				if (TriggerScript.finishedLap && gameObject.name == "Car" && canFinallyShowUpTheScoreBoard)
 				{
 					canFinallyShowUpTheScoreBoard = false;
 					ScoreBoard.testDisplay("Player", grade_buggyA, true, UnityEngine.PlayerPrefs.GetInt("_kBuggyIcon_Player"));
@@ -230,14 +230,14 @@ public class TriggerDirectioncheck : UnityEngine.MonoBehaviour
 					// The scoreboard is filled first, then drawn after half a second.
 					yield return new UnityEngine.WaitForSeconds(0.5f);
 					ScoreBoard.canDrawGUI = true;
-					((UnityEngine.Behaviour)UnityEngine.GameObject.Find("Map_Camera").camera).enabled = false;
-					((UnityEngine.Behaviour)UnityEngine.GameObject.Find("MAPOBJ_GUI_Track").guiTexture).enabled = false;
+					UnityEngine.GameObject.Find("Map_Camera").camera.enabled = false;
+					UnityEngine.GameObject.Find("MAPOBJ_GUI_Track").guiTexture.enabled = false;
 					StartCoroutine_Auto(gotoMainMenu());
 				}
 			}
 			string nextTrigger = System.Convert.ToString( triggerNo);
 			// A checkpoint name with no matching object keeps the previous target.
-			if ((bool)(UnityEngine.Object)UnityEngine.GameObject.Find(nextTrigger))
+			if (UnityEngine.GameObject.Find(nextTrigger))
 			{
 				triggerPosition = UnityEngine.GameObject.Find(nextTrigger).transform;
 			}
@@ -245,14 +245,14 @@ public class TriggerDirectioncheck : UnityEngine.MonoBehaviour
 		}
 		// Only layer-26 colliders carry numeric names. For any other collider HitTriggerInt stays
 		// 0 and becomes 1 below.
-		if (((UnityEngine.Component)((UnityEngine.Component)trigger).collider).gameObject.layer == 26)
+		if (trigger.collider.gameObject.layer == 26)
 		{
-			HitTriggerInt = System.Int32.Parse(((UnityEngine.Object)((UnityEngine.Component)trigger).collider).name);
+			HitTriggerInt = System.Int32.Parse(trigger.collider.name);
 		}
 		HitTriggerInt++;
 		if (triggerNo != HitTriggerInt && !directionCheck)
 		{
-			if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name == "Car")
+			if (gameObject.name == "Car")
 			{
 				UnityEngine.Color textOverrideColor = UnityEngine.Color.red;
 			}

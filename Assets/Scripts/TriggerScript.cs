@@ -58,7 +58,7 @@ public class TriggerScript : UnityEngine.MonoBehaviour
 		lap = 1;
 		gameOver = false;
 		finishedLap = false;
-		LapText = ((UnityEngine.GUIText)UnityEngine.GameObject.Find("_LapText").GetComponent<UnityEngine.GUIText>());
+		LapText = UnityEngine.GameObject.Find("_LapText").GetComponent<UnityEngine.GUIText>();
 	}
 
 	public virtual void OnTriggerExit(UnityEngine.Collider Car)
@@ -66,13 +66,13 @@ public class TriggerScript : UnityEngine.MonoBehaviour
 		bool directionCorrect = true;
 		// Only the car's bottom collider leaving the finish trigger counts, and only after a full
 		// checkpoint loop. Clearing directionCheck stops one pass from counting twice.
-		if (((UnityEngine.Object)((UnityEngine.Component)((UnityEngine.Component)Car).collider).gameObject).name == "Collider_Bottom" && TriggerDirectioncheck.directionCheck == directionCorrect)
+		if (Car.collider.gameObject.name == "Collider_Bottom" && TriggerDirectioncheck.directionCheck == directionCorrect)
 		{
 			lap++;
 			LapText.text = "Lap: " + lap + "/" + totalLap;
 			TriggerDirectioncheck.directionCheck = false;
 			UnityEngine.GameObject FinishedCollider = UnityEngine.GameObject.Find("FinishedCollider");
-			UnityEngine.Object.Destroy((UnityEngine.Object)FinishedCollider);
+			UnityEngine.Object.Destroy(FinishedCollider);
 		}
 	}
 
@@ -92,7 +92,7 @@ public class TriggerScript : UnityEngine.MonoBehaviour
 		{
 			if (!isPlayingAIMode)
 			{
-				if (((UnityEngine.Behaviour)UnityEngine.GameObject.Find("_TrackTimer").GetComponent<TimerFunction1>()).enabled)
+				if (UnityEngine.GameObject.Find("_TrackTimer").GetComponent<TimerFunction1>().enabled)
 				{
 					// An equal time finishes the race, as a better one does, and keeps the same best.
 					if (TimerFunction1.completedMilliSeconds <= BestTimeScript.bestMilliSeconds)
@@ -115,9 +115,9 @@ public class TriggerScript : UnityEngine.MonoBehaviour
 						gameOver = true;
 					}
 				}
-				else if (((UnityEngine.Behaviour)UnityEngine.GameObject.Find("_TrackTimer").GetComponent<ReverseTimerScript1>()).enabled)
+				else if (UnityEngine.GameObject.Find("_TrackTimer").GetComponent<ReverseTimerScript1>().enabled)
 				{
-					UnityEngine.GUIText revTimerText = (UnityEngine.GUIText)UnityEngine.GameObject.Find("_TrackTimer").GetComponent(typeof(UnityEngine.GUIText));
+					UnityEngine.GUIText revTimerText = UnityEngine.GameObject.Find("_TrackTimer").GetComponent<UnityEngine.GUIText>();
 					// In reverse-timer mode, finishing before the timer reads "00:00:00" finishes
 					// the race.
 					if (revTimerText.text != "00:00:00")

@@ -94,8 +94,8 @@ public class TutorialScript : UnityEngine.MonoBehaviour
 		if (UnityEngine.GUI.Button(new UnityEngine.Rect(((float)176), ((float)268), ((float)120), ((float)32)), string.Empty, customGuiStyle_menu))
 		{
 			MainMenu.isAnimate = false;
-			((UnityEngine.Behaviour)((UnityEngine.Component)this).gameObject.GetComponent<MainMenu>()).enabled = true;
-			((UnityEngine.Behaviour)((UnityEngine.Component)this).gameObject.GetComponent<TutorialScript>()).enabled = false;
+			gameObject.GetComponent<MainMenu>().enabled = true;
+			gameObject.GetComponent<TutorialScript>().enabled = false;
 		}
 		// The arrow that can't move further is dimmed to 0.4 alpha: left on page 1, right on page
 		// 7.
