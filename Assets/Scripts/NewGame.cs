@@ -118,17 +118,17 @@ public class NewGame : MonoBehaviour
             num1 = 0;
             while ((num1 < num0))
             {
-                touch1 = ((Touch)Input.GetTouch(num1));
+                touch1 = Input.GetTouch(num1);
                 num1++;
             }
 
             // Pausing turns on the pause menu, turns off this script and the car, lets the screen
             // sleep, and freezes time with timeScale 0.
-            if ((GameObject.Find("Pause_Texture").GetComponent<GUITexture>()).HitTest(((Vector3)touch1.position)))
+            if ((GameObject.Find("Pause_Texture").GetComponent<GUITexture>()).HitTest(touch1.position))
             {
-                ((PauseMenuScript)GameObject.Find("_ScriptsObject").GetComponent<PauseMenuScript>()).enabled = (true);
-                ((NewGame)GameObject.Find("_ScriptsObject").GetComponent<NewGame>()).enabled = (false);
-                ((Car)Obj_playerCar.GetComponent<Car>()).enabled = (false);
+                GameObject.Find("_ScriptsObject").GetComponent<PauseMenuScript>().enabled = true;
+                GameObject.Find("_ScriptsObject").GetComponent<NewGame>().enabled = false;
+                Obj_playerCar.GetComponent<Car>().enabled = false;
                 Screen.sleepTimeout = 1;
                 Time.timeScale = 0;
             }

@@ -116,14 +116,14 @@ if (GUI.Button(new Rect((float) 6, (float) 16, (float) 52, (float) 52), string.E
 if (win_1_Mode)
 {
 	MainMenu.isAnimate = false;
-	((GUITexture) GameObject.Find("NewGameImage").GetComponent(typeof(GUITexture))).enabled = true;
-	((GUITexture) GameObject.Find("AboutImage").GetComponent(typeof(GUITexture))).enabled = true;
-	((GUITexture) GameObject.Find("OptionsImage").GetComponent(typeof(GUITexture))).enabled = true;
-	((GUITexture) GameObject.Find("Advert_GUITexture").GetComponent(typeof(GUITexture))).enabled = true;
+	GameObject.Find("NewGameImage").GetComponent<GUITexture>().enabled = true;
+	GameObject.Find("AboutImage").GetComponent<GUITexture>().enabled = true;
+	GameObject.Find("OptionsImage").GetComponent<GUITexture>().enabled = true;
+	GameObject.Find("Advert_GUITexture").GetComponent<GUITexture>().enabled = true;
 	timerControl_int = 2;
 	PlayerPrefs.SetInt("_kTimerOption", 2);
-	((MonoBehaviour) gameObject.GetComponent<MainMenu>()).enabled = true;
-	((MonoBehaviour) gameObject.GetComponent<TrackSelectionScript>()).enabled = false;
+	gameObject.GetComponent<MainMenu>().enabled = true;
+	gameObject.GetComponent<TrackSelectionScript>().enabled = false;
 } else if (win_2_Lap)
 {
 	win_1_Mode = true;
@@ -271,19 +271,19 @@ if (switchString == 1)
 	// Entering the model window resets the colour to the free one and repaints both bodies with
 	// their default textures.
 	carColor_int = 1;
-	((Renderer) GameObject.Find("Body").renderer).materials[0].mainTexture = blue_Texture;
-	((Renderer) GameObject.Find("elise body ref").renderer).materials[0].mainTexture = elise_1_orange;
+	GameObject.Find("Body").renderer.materials[0].mainTexture = blue_Texture;
+	GameObject.Find("elise body ref").renderer.materials[0].mainTexture = elise_1_orange;
 	int switchString = carModelsControl_int;
 if (switchString == 0)
 {
-	((Transform) carModel_2).localPosition = new Vector3((float) 0, (float) 1000, (float) 0);
-	((Transform) carModel_1).localPosition = new Vector3((float) 0, 0.3146f, (float) 0);
+	carModel_2.localPosition = new Vector3((float) 0, (float) 1000, (float) 0);
+	carModel_1.localPosition = new Vector3((float) 0, 0.3146f, (float) 0);
 	PlayerPrefs.SetInt("_kCarModel", 1);
 } else if (switchString == 1)
 {
 	GUI.DrawTexture(new Rect((float) 40, (float) 70, (float) 270, (float) 175), lockedAlert_tex2D);
-	((Transform) carModel_1).localPosition = new Vector3((float) 0, (float) 1000, (float) 0);
-	((Transform) carModel_2).localPosition = new Vector3(0.0841f, -0.118518f, -0.47704f);
+	carModel_1.localPosition = new Vector3((float) 0, (float) 1000, (float) 0);
+	carModel_2.localPosition = new Vector3(0.0841f, -0.118518f, -0.47704f);
 }
 	// Model 1 is stored even when the locked model is shown, so only model 1 ever reaches the
 	// saved setting.
@@ -330,43 +330,43 @@ if (switchString == 1)
 	// Colour index 1..6 maps to one texture per model; only the body of the shown model is
 	// repainted.
 	if (carModelsControl_int == 0)
-	((Renderer) GameObject.Find("Body").renderer).materials[0].mainTexture = blue_Texture; else if (carModelsControl_int == 1)
-	((Renderer) GameObject.Find("elise body ref").renderer).materials[0].mainTexture = elise_1_orange;
+	GameObject.Find("Body").renderer.materials[0].mainTexture = blue_Texture; else if (carModelsControl_int == 1)
+	GameObject.Find("elise body ref").renderer.materials[0].mainTexture = elise_1_orange;
 	PlayerPrefs.SetInt("_kCarColor", 1);
 } else if (switchString == 2)
 {
 	GUI.DrawTexture(new Rect((float) 40, (float) 70, (float) 270, (float) 175), lockedAlert_tex2D);
 	if (carModelsControl_int == 0)
-	((Renderer) GameObject.Find("Body").renderer).materials[0].mainTexture = black_Texture; else if (carModelsControl_int == 1)
-	((Renderer) GameObject.Find("elise body ref").renderer).materials[0].mainTexture = elise_2_black;
+	GameObject.Find("Body").renderer.materials[0].mainTexture = black_Texture; else if (carModelsControl_int == 1)
+	GameObject.Find("elise body ref").renderer.materials[0].mainTexture = elise_2_black;
 	PlayerPrefs.SetInt("_kCarColor", 2);
 } else if (switchString == 3)
 {
 	GUI.DrawTexture(new Rect((float) 40, (float) 70, (float) 270, (float) 175), lockedAlert_tex2D);
 	if (carModelsControl_int == 0)
-	((Renderer) GameObject.Find("Body").renderer).materials[0].mainTexture = yellow_Texture; else if (carModelsControl_int == 1)
-	((Renderer) GameObject.Find("elise body ref").renderer).materials[0].mainTexture = elise_3_green;
+	GameObject.Find("Body").renderer.materials[0].mainTexture = yellow_Texture; else if (carModelsControl_int == 1)
+	GameObject.Find("elise body ref").renderer.materials[0].mainTexture = elise_3_green;
 	PlayerPrefs.SetInt("_kCarColor", 3);
 } else if (switchString == 4)
 {
 	GUI.DrawTexture(new Rect((float) 40, (float) 70, (float) 270, (float) 175), lockedAlert_tex2D);
 	if (carModelsControl_int == 0)
-	((Renderer) GameObject.Find("Body").renderer).materials[0].mainTexture = silver_Texture; else if (carModelsControl_int == 1)
-	((Renderer) GameObject.Find("elise body ref").renderer).materials[0].mainTexture = elise_4_grey;
+	GameObject.Find("Body").renderer.materials[0].mainTexture = silver_Texture; else if (carModelsControl_int == 1)
+	GameObject.Find("elise body ref").renderer.materials[0].mainTexture = elise_4_grey;
 	PlayerPrefs.SetInt("_kCarColor", 4);
 } else if (switchString == 5)
 {
 	GUI.DrawTexture(new Rect((float) 40, (float) 70, (float) 270, (float) 175), lockedAlert_tex2D);
 	if (carModelsControl_int == 0)
-	((Renderer) GameObject.Find("Body").renderer).materials[0].mainTexture = cryan_Texture; else if (carModelsControl_int == 1)
-	((Renderer) GameObject.Find("elise body ref").renderer).materials[0].mainTexture = elise_5_yellow;
+	GameObject.Find("Body").renderer.materials[0].mainTexture = cryan_Texture; else if (carModelsControl_int == 1)
+	GameObject.Find("elise body ref").renderer.materials[0].mainTexture = elise_5_yellow;
 	PlayerPrefs.SetInt("_kCarColor", 5);
 } else if (switchString == 6)
 {
 	GUI.DrawTexture(new Rect((float) 40, (float) 70, (float) 270, (float) 175), lockedAlert_tex2D);
 	if (carModelsControl_int == 0)
-	((Renderer) GameObject.Find("Body").renderer).materials[0].mainTexture = pink_Texture; else if (carModelsControl_int == 1)
-	((Renderer) GameObject.Find("elise body ref").renderer).materials[0].mainTexture = elise_6_white;
+	GameObject.Find("Body").renderer.materials[0].mainTexture = pink_Texture; else if (carModelsControl_int == 1)
+	GameObject.Find("elise body ref").renderer.materials[0].mainTexture = elise_6_white;
 	PlayerPrefs.SetInt("_kCarColor", 6);
 }
 	if (carColor_int == 1)
@@ -403,14 +403,14 @@ if (switchString == 1)
 	{
 		// Shows the loading image before the menu objects are destroyed and the scene load starts.
 		GameObject loadingscreen = GameObject.Find("LoadingScreen");
-		((GUITexture) loadingscreen.GetComponent(typeof(GUITexture))).enabled = true;
+		loadingscreen.GetComponent<GUITexture>().enabled = true;
 		destroyObjects();
 		StartCoroutine_Auto(gotoLevel());
 	}
 
 	public virtual System.Collections.IEnumerator gotoLevel()
 	{
-		((MonoBehaviour) gameObject.GetComponent<TrackSelectionScript>()).enabled = false;
+		gameObject.GetComponent<TrackSelectionScript>().enabled = false;
 		// Disabling this script first stops OnGUI drawing the menu while the scene loads.
 		System.GC.Collect();
 		yield return null;

@@ -15,10 +15,9 @@ public class UpdateDeviceOrientation : MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator Start()
     {
-        float a = 40f;
         Resources.UnloadUnusedAssets();
         GC.Collect();
-        Application.targetFrameRate = ((int)a);
+        Application.targetFrameRate = 40;
         isAndroid = false;
         // Waits one frame before reading the platform flag from PlayerPrefs.
         yield return null;

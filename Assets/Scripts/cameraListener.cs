@@ -30,7 +30,7 @@ public class cameraListener : MonoBehaviour
             PlayerPrefs.SetInt("_kAllSoundsOption", 1);
         }
 
-        AudioListener cameraAudioListenerComponent = ((AudioListener)GameObject.Find("Main_Camera").GetComponent(typeof(AudioListener)));
+        AudioListener cameraAudioListenerComponent = GameObject.Find("Main_Camera").GetComponent<AudioListener>();
         // Sets the global listener volume, so it mutes every sound, not just this camera.
         if ((allSoundsControl_int == 0))
         {

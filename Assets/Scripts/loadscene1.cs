@@ -18,6 +18,6 @@ using UnityEngine;
             yield return null;
             System.GC.Collect();
             UnityEngine.Object.Destroy(GameObject.Find("Main Camera"));
-            UnityEngine.Object.Destroy(((Component)this).gameObject);
+            UnityEngine.Object.Destroy(gameObject);
         }
     }

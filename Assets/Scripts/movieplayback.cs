@@ -41,6 +41,6 @@ using UnityEngine;
             Handheld.PlayFullScreenMovie("dormetor_advert1.mp4", Color.black, FullScreenMovieControlMode.CancelOnInput, FullScreenMovieScalingMode.AspectFit);
             yield return new WaitForSeconds(0.05f);
             Application.LoadLevel(1);
-            UnityEngine.Object.Destroy(((Component)this).gameObject);
+            UnityEngine.Object.Destroy(gameObject);
         }
     }

@@ -17,8 +17,8 @@ public class spark : MonoBehaviour
 
     public virtual void Start()
     {
-        thisRigidbody = ((Rigidbody)rigidbody);
-        thisTransform = ((Transform)transform);
+        thisRigidbody = rigidbody;
+        thisTransform = transform;
     }
 
     /// <summary>
@@ -39,8 +39,8 @@ public class spark : MonoBehaviour
             }
             sparking = true;
             int num0 = 0;
-            ContactPoint[] contactPoints = ((ContactPoint[])collision.contacts);
-            int num1 = ((System.Array)contactPoints).Length;
+            ContactPoint[] contactPoints = collision.contacts;
+            int num1 = contactPoints.Length;
             while ((num0 < num1))
             {
                 UnityEngine.Object.Instantiate(Spark_, contactPoints[num0].point, Quaternion.identity);
@@ -59,8 +59,8 @@ public class spark : MonoBehaviour
                 if ((!((car_relativeVelocity.z <= 15))))
                 {
                     int num2 = 0;
-                    ContactPoint[] contactPoints2 = ((ContactPoint[])collision.contacts);
-                    int num3 = ((System.Array)contactPoints2).Length;
+                    ContactPoint[] contactPoints2 = collision.contacts;
+                    int num3 = contactPoints2.Length;
                     while ((num2 < num3))
                     {
                         UnityEngine.Object.Instantiate(Spark_, contactPoints2[num2].point, Quaternion.identity);
@@ -79,14 +79,14 @@ public class spark : MonoBehaviour
     public virtual void OnCollisionExit()
     {
         canDestroy = true;
-        if (((((UnityEngine.Object)GameObject.Find("mySpark(Clone)"))) != ((UnityEngine.Object)null)))
+        if (GameObject.Find("mySpark(Clone)") != null)
         {
-            UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("mySpark(Clone)"));
+            UnityEngine.Object.Destroy(GameObject.Find("mySpark(Clone)"));
         }
 
-        if (((((UnityEngine.Object)GameObject.Find("mySpark"))) != ((UnityEngine.Object)null)))
+        if (GameObject.Find("mySpark") != null)
         {
-            UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("mySpark"));
+            UnityEngine.Object.Destroy(GameObject.Find("mySpark"));
         }
 
         canDestroy = true;
@@ -98,14 +98,14 @@ public class spark : MonoBehaviour
         car_relativeVelocity = thisTransform.InverseTransformDirection(thisRigidbody.velocity);
         if (canDestroy)
         {
-            if (((((UnityEngine.Object)GameObject.Find("mySpark(Clone)"))) != ((UnityEngine.Object)null)))
+            if (GameObject.Find("mySpark(Clone)") != null)
             {
-                UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("mySpark(Clone)"));
+                UnityEngine.Object.Destroy(GameObject.Find("mySpark(Clone)"));
             }
 
-            if (((((UnityEngine.Object)GameObject.Find("mySpark"))) != ((UnityEngine.Object)null)))
+            if (GameObject.Find("mySpark") != null)
             {
-                UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("mySpark"));
+                UnityEngine.Object.Destroy(GameObject.Find("mySpark"));
             }
         }
     }

@@ -15,7 +15,7 @@ public class spark_selfDestroy : MonoBehaviour
     public virtual IEnumerator Start()
     {
         yield return new WaitForSeconds(0.5F);
-        UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
+        UnityEngine.Object.Destroy(gameObject);
     }
 
     public virtual void Main()
