@@ -18,7 +18,7 @@ public class RaceTests : Play
 		{
 			Frame();
 			string text = Text("_TrackTimer");
-			Assert.Equal(mathUtil.totol_ms_TO_min_sec_ms(TimerFunction1.completedMilliSeconds), text);
+			Assert.Equal(mathUtil.total_ms_TO_min_sec_ms(TimerFunction1.completedMilliSeconds), text);
 			Assert.True(string.CompareOrdinal(text, last) >= 0, text + " after " + last);
 			last = text;
 		}
@@ -36,8 +36,8 @@ public class RaceTests : Play
 	public void TimeConversionsRoundTripInTheTimersFormat()
 	{
 		Assert.Equal(70500, mathUtil.min_sec_ms_TO_total_ms(1, 10, 50));
-		Assert.Equal("01:10:50", mathUtil.totol_ms_TO_min_sec_ms(70500));
-		Assert.Equal("00:09:07", mathUtil.totol_ms_TO_min_sec_ms(9075));
+		Assert.Equal("01:10:50", mathUtil.total_ms_TO_min_sec_ms(70500));
+		Assert.Equal("00:09:07", mathUtil.total_ms_TO_min_sec_ms(9075));
 	}
 
 	[Fact]
@@ -51,7 +51,7 @@ public class RaceTests : Play
 		int best = PlayerPrefs.GetInt("_kBestMilliSeconds");
 		Assert.Equal(TimerFunction1.completedMilliSeconds, best);
 		Assert.Matches(@"^\d\d:\d\d:\d\d$", PlayerPrefs.GetString("_kBestTimeString"));
-		Assert.Equal(mathUtil.totol_ms_TO_min_sec_ms(best), PlayerPrefs.GetString("_kBestTimeString"));
+		Assert.Equal(mathUtil.total_ms_TO_min_sec_ms(best), PlayerPrefs.GetString("_kBestTimeString"));
 		string shown = Text("_TrackTimer");
 		Assert.Equal(PlayerPrefs.GetString("_kBestTimeString"), shown);
 		Run(1);

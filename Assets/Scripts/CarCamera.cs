@@ -24,7 +24,7 @@ public class CarCamera : MonoBehaviour {
 	
 	private int Skybox_int;
 	private int CamMode;
-	private int _chachedCamMode;
+	private int _cachedCamMode;
 	
 	private GUITexture ModeChangeTexture;
 
@@ -90,7 +90,7 @@ public class CarCamera : MonoBehaviour {
 	/// RestoreCamMode goes back to this value, so every manual view change caches the new mode.
 	/// </summary>
 	public void CacheCamMode(){
-		_chachedCamMode=CamMode;
+		_cachedCamMode=CamMode;
 	}
 	
 	/// <summary>
@@ -112,7 +112,7 @@ public class CarCamera : MonoBehaviour {
 	/// matching the rule used when cycling views.
 	/// </summary>
 	public void RestoreCamMode(){
-		CamMode=_chachedCamMode;
+		CamMode=_cachedCamMode;
 		if(isPlayingAIMode){
 			if(CamMode==6 || CamMode==1){
 				GameObject.Find("Car_nameLabel").GetComponent<ShowPositionLabel>().enabled=false; 
@@ -251,13 +251,13 @@ public class CarCamera : MonoBehaviour {
 			}
 
 			if(useIphoneControls){
-				GUITexture tt=GameObject.Find("FlickArea").GetComponent<GUITexture>();
+				GUITexture flickArea=GameObject.Find("FlickArea").GetComponent<GUITexture>();
 		
 				// Mode advances once per tap ending on the flick area: 1 to 6, then back to 1.
 				int i = Input.touchCount;
 				if(i==1){
 					Touch t0=Input.touches[0];
-					if(tt.HitTest(t0.position)){
+					if(flickArea.HitTest(t0.position)){
 						if(t0.phase==TouchPhase.Ended || t0.phase==TouchPhase.Canceled){
 							if(CamMode<6){
 								CamMode++;
@@ -290,8 +290,8 @@ public class CarCamera : MonoBehaviour {
 					
 					// With two fingers, either finger lifting on the flick area counts, and it
 					// also clears the startup key so the forced view change no longer runs.
-					if( (tt.HitTest(Input.touches[0].position) && (Input.touches[0].phase==TouchPhase.Ended || Input.touches[0].phase==TouchPhase.Canceled)) ||
-						(tt.HitTest(Input.touches[1].position) && (Input.touches[1].phase==TouchPhase.Ended || Input.touches[1].phase==TouchPhase.Canceled) )
+					if( (flickArea.HitTest(Input.touches[0].position) && (Input.touches[0].phase==TouchPhase.Ended || Input.touches[0].phase==TouchPhase.Canceled)) ||
+						(flickArea.HitTest(Input.touches[1].position) && (Input.touches[1].phase==TouchPhase.Ended || Input.touches[1].phase==TouchPhase.Canceled) )
 					){
 						
 						if(PlayerPrefs.HasKey("_kForcefullyChangeCameraOnStartup")){

@@ -110,21 +110,21 @@ public class NewGame : MonoBehaviour
     /// </summary>
     public virtual void checkPausePressed()
     {
-        int num0 = Input.touchCount;
-        int num1 = 0;
-        Touch touch1 = default(Touch);
-        if ((0 < num0))
+        int touchCount = Input.touchCount;
+        int i = 0;
+        Touch lastTouch = default(Touch);
+        if ((0 < touchCount))
         {
-            num1 = 0;
-            while ((num1 < num0))
+            i = 0;
+            while ((i < touchCount))
             {
-                touch1 = Input.GetTouch(num1);
-                num1++;
+                lastTouch = Input.GetTouch(i);
+                i++;
             }
 
             // Pausing turns on the pause menu, turns off this script and the car, lets the screen
             // sleep, and freezes time with timeScale 0.
-            if ((GameObject.Find("Pause_Texture").GetComponent<GUITexture>()).HitTest(touch1.position))
+            if ((GameObject.Find("Pause_Texture").GetComponent<GUITexture>()).HitTest(lastTouch.position))
             {
                 GameObject.Find("_ScriptsObject").GetComponent<PauseMenuScript>().enabled = true;
                 GameObject.Find("_ScriptsObject").GetComponent<NewGame>().enabled = false;

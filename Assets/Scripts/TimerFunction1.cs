@@ -14,7 +14,7 @@ public class TimerFunction1 : MonoBehaviour
 	public static int mins            = default(int);
 	[NonSerialized]
 	public static float ms            = default(float);
-	private int mscheck               = default(int);
+	private int wholeSecs             = default(int);
 	private float finalsec            = default(float);
 	[NonSerialized]
 	public static int completedMilliSeconds = default(int);
@@ -48,7 +48,7 @@ public class TimerFunction1 : MonoBehaviour
 	{
 if (!(show))
 {
-yield return new WaitForSeconds((float) 3);
+yield return new WaitForSeconds(3);
 if (show)
 yield break;
 show = true;
@@ -75,9 +75,9 @@ if (!(TriggerScript.finishedLap) && !(Car.gameOver))
 		// they are.
 		mins = (int) (sec / 60);
 		finalsec = (int) (sec - mins * 60);
-		mscheck = (int) sec;
+		wholeSecs = (int) sec;
 		// Hundredths of a second from the fractional part, e.g. sec 12.345 gives ms 34.
-		ms = (int) (100 * (sec - mscheck));
+		ms = (int) (100 * (sec - wholeSecs));
 		string convMins = default(string);
 		string convSec = default(string);
 		string convMs = default(string);

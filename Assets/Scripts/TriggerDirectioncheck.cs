@@ -265,7 +265,7 @@ public class TriggerDirectioncheck : UnityEngine.MonoBehaviour
 	public virtual System.Collections.IEnumerator gotoMainMenu()
 	{
 		// Leaves the scoreboard up for 8 seconds, then loads scene "3".
-		yield return new UnityEngine.WaitForSeconds(((float)8));
+		yield return new UnityEngine.WaitForSeconds(8);
 		UnityEngine.Application.LoadLevelAsync("3");
 	}
 

@@ -61,18 +61,16 @@ public class TriggerScript : UnityEngine.MonoBehaviour
 		LapText = UnityEngine.GameObject.Find("_LapText").GetComponent<UnityEngine.GUIText>();
 	}
 
-	public virtual void OnTriggerExit(UnityEngine.Collider Car)
+	public virtual void OnTriggerExit(UnityEngine.Collider other)
 	{
-		bool directionCorrect = true;
 		// Only the car's bottom collider leaving the finish trigger counts, and only after a full
 		// checkpoint loop. Clearing directionCheck stops one pass from counting twice.
-		if (Car.collider.gameObject.name == "Collider_Bottom" && TriggerDirectioncheck.directionCheck == directionCorrect)
+		if (other.gameObject.name == "Collider_Bottom" && TriggerDirectioncheck.directionCheck)
 		{
 			lap++;
 			LapText.text = "Lap: " + lap + "/" + totalLap;
 			TriggerDirectioncheck.directionCheck = false;
-			UnityEngine.GameObject FinishedCollider = UnityEngine.GameObject.Find("FinishedCollider");
-			UnityEngine.Object.Destroy(FinishedCollider);
+			UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("FinishedCollider"));
 		}
 	}
 
@@ -97,7 +95,7 @@ public class TriggerScript : UnityEngine.MonoBehaviour
 					// An equal time finishes the race, as a better one does, and keeps the same best.
 					if (TimerFunction1.completedMilliSeconds <= BestTimeScript.bestMilliSeconds)
 					{
-						string bestRecord = mathUtil.totol_ms_TO_min_sec_ms(TimerFunction1.completedMilliSeconds);
+						string bestRecord = mathUtil.total_ms_TO_min_sec_ms(TimerFunction1.completedMilliSeconds);
 						UnityEngine.PlayerPrefs.SetString("_kBestTimeString", bestRecord);
 						UnityEngine.PlayerPrefs.SetInt("_kBestMilliSeconds", TimerFunction1.completedMilliSeconds);
 						BestTimeScript.bestMilliSeconds = TimerFunction1.completedMilliSeconds;
@@ -107,7 +105,7 @@ public class TriggerScript : UnityEngine.MonoBehaviour
 					}
 					else if (TimerFunction1.completedMilliSeconds > BestTimeScript.bestMilliSeconds)
 					{
-						string bestRecord = mathUtil.totol_ms_TO_min_sec_ms(BestTimeScript.bestMilliSeconds);
+						string bestRecord = mathUtil.total_ms_TO_min_sec_ms(BestTimeScript.bestMilliSeconds);
 						UnityEngine.PlayerPrefs.SetString("_kBestTimeString", bestRecord);
 						UnityEngine.PlayerPrefs.SetInt("_kBestMilliSeconds", BestTimeScript.bestMilliSeconds);
 						Car.gameOver = true;

@@ -46,8 +46,7 @@ public class TutorialScript : UnityEngine.MonoBehaviour
 		// Both the background and the page are drawn before the scale matrix is set, so they use
 		// real screen pixels.
 		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)0), ((float)0), ((float)UnityEngine.Screen.width), ((float)UnityEngine.Screen.height)), (UnityEngine.Texture)backTexture);
-		int currentImage = imgNo;
-		switch (currentImage)
+		switch (imgNo)
 		{
 		case 1:
 		{
@@ -114,9 +113,8 @@ public class TutorialScript : UnityEngine.MonoBehaviour
 			throttleLeftButtonAlpha = 1f;
 			throttleRightButtonAlpha = 1f;
 		}
-		float alpha = throttleRightButtonAlpha;
 		UnityEngine.Color guiColor = UnityEngine.GUI.color;
-		guiColor.a = alpha;
+		guiColor.a = throttleRightButtonAlpha;
 		UnityEngine.GUI.color = guiColor;
 		// Clicks past either end are ignored, so imgNo stays within 1 to 7.
 		if (UnityEngine.GUI.Button(new UnityEngine.Rect(((float)435), ((float)128), ((float)35), ((float)64)), string.Empty, rightBtnStyle) && imgNo < 7)
@@ -125,10 +123,9 @@ public class TutorialScript : UnityEngine.MonoBehaviour
 		}
 		// GUI.color is set before each button, because that alpha applies to everything drawn
 		// after it.
-		float alpha3 = throttleLeftButtonAlpha;
-		UnityEngine.Color guiColor2 = UnityEngine.GUI.color;
-		guiColor2.a = alpha3;
-		UnityEngine.GUI.color = guiColor2;
+		guiColor = UnityEngine.GUI.color;
+		guiColor.a = throttleLeftButtonAlpha;
+		UnityEngine.GUI.color = guiColor;
 		if (UnityEngine.GUI.Button(new UnityEngine.Rect(((float)14), ((float)128), ((float)35), ((float)64)), string.Empty, leftBtnStyle) && imgNo > 1)
 		{
 			imgNo--;

@@ -13,7 +13,7 @@ public class mathUtil {
 	/// <summary>
 	/// A total in milliseconds as the timer's own text "MM:SS:hh", so a saved best reads like the timer.
 	/// </summary>
-	public static string totol_ms_TO_min_sec_ms(int totalMs){
+	public static string total_ms_TO_min_sec_ms(int totalMs){
 		return string.Format("{0:00}:{1:00}:{2:00}", totalMs/60000, totalMs/1000%60, totalMs%1000/10);
 	}
 }

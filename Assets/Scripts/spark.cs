@@ -38,15 +38,15 @@ public class spark : MonoBehaviour
                 yield break;
             }
             sparking = true;
-            int num0 = 0;
+            int i = 0;
             ContactPoint[] contactPoints = collision.contacts;
-            int num1 = contactPoints.Length;
-            while ((num0 < num1))
+            int contactCount = contactPoints.Length;
+            while ((i < contactCount))
             {
-                UnityEngine.Object.Instantiate(Spark_, contactPoints[num0].point, Quaternion.identity);
+                UnityEngine.Object.Instantiate(Spark_, contactPoints[i].point, Quaternion.identity);
                 yield return new WaitForSeconds(0.5F);
                 canDestroy = true;
-                num0++;
+                i++;
             }
             sparking = false;
         }
@@ -58,14 +58,14 @@ public class spark : MonoBehaviour
                 // Uses the forward speed from the previous Update, in car-local space.
                 if ((!((car_relativeVelocity.z <= 15))))
                 {
-                    int num2 = 0;
-                    ContactPoint[] contactPoints2 = collision.contacts;
-                    int num3 = contactPoints2.Length;
-                    while ((num2 < num3))
+                    int i = 0;
+                    ContactPoint[] contactPoints = collision.contacts;
+                    int contactCount = contactPoints.Length;
+                    while ((i < contactCount))
                     {
-                        UnityEngine.Object.Instantiate(Spark_, contactPoints2[num2].point, Quaternion.identity);
+                        UnityEngine.Object.Instantiate(Spark_, contactPoints[i].point, Quaternion.identity);
                         canDestroy = true;
-                        num2++;
+                        i++;
                     }
                 }
             }
