@@ -45,52 +45,52 @@ public class TutorialScript : UnityEngine.MonoBehaviour
 	{
 		// Both the background and the page are drawn before the scale matrix is set, so they use
 		// real screen pixels.
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)0), ((float)0), ((float)UnityEngine.Screen.width), ((float)UnityEngine.Screen.height)), (UnityEngine.Texture)backTexture);
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), backTexture);
 		switch (imgNo)
 		{
 		case 1:
 		{
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)10), ((float)10), ((float)UnityEngine.Screen.width - 20), ((float)UnityEngine.Screen.height - 20)), (UnityEngine.Texture)imgAbout);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(10, 10, UnityEngine.Screen.width - 20, UnityEngine.Screen.height - 20), imgAbout);
 			break;
 		}
 		case 2:
 		{
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)10), ((float)10), ((float)UnityEngine.Screen.width - 20), ((float)UnityEngine.Screen.height - 20)), (UnityEngine.Texture)imgControls1);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(10, 10, UnityEngine.Screen.width - 20, UnityEngine.Screen.height - 20), imgControls1);
 			break;
 		}
 		case 3:
 		{
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)10), ((float)10), ((float)UnityEngine.Screen.width - 20), ((float)UnityEngine.Screen.height - 20)), (UnityEngine.Texture)imgControls2);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(10, 10, UnityEngine.Screen.width - 20, UnityEngine.Screen.height - 20), imgControls2);
 			break;
 		}
 		case 4:
 		{
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)10), ((float)10), ((float)UnityEngine.Screen.width - 20), ((float)UnityEngine.Screen.height - 20)), (UnityEngine.Texture)imgOtherControls);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(10, 10, UnityEngine.Screen.width - 20, UnityEngine.Screen.height - 20), imgOtherControls);
 			break;
 		}
 		case 5:
 		{
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)10), ((float)10), ((float)UnityEngine.Screen.width - 20), ((float)UnityEngine.Screen.height - 20)), (UnityEngine.Texture)imgGameMode);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(10, 10, UnityEngine.Screen.width - 20, UnityEngine.Screen.height - 20), imgGameMode);
 			break;
 		}
 		case 6:
 		{
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)10), ((float)10), ((float)UnityEngine.Screen.width - 20), ((float)UnityEngine.Screen.height - 20)), (UnityEngine.Texture)imgDrift);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(10, 10, UnityEngine.Screen.width - 20, UnityEngine.Screen.height - 20), imgDrift);
 			break;
 		}
 		case 7:
 		{
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)10), ((float)10), ((float)UnityEngine.Screen.width - 20), ((float)UnityEngine.Screen.height - 20)), (UnityEngine.Texture)imgSoundControls);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(10, 10, UnityEngine.Screen.width - 20, UnityEngine.Screen.height - 20), imgSoundControls);
 			break;
 		}
 		}
 		// The buttons are laid out for a 480x320 screen and scaled to fit. For example, on 960x640
 		// both scale factors are 2.
-		float trueWidth = ((float)UnityEngine.Screen.width) / 480f;
-		float trueHeight = ((float)UnityEngine.Screen.height) / 320f;
-		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(new UnityEngine.Vector3(((float)0), ((float)0), ((float)0)), UnityEngine.Quaternion.identity, new UnityEngine.Vector3(trueWidth, trueHeight, ((float)1)));
+		float trueWidth = UnityEngine.Screen.width / 480f;
+		float trueHeight = UnityEngine.Screen.height / 320f;
+		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(new UnityEngine.Vector3(0, 0, 0), UnityEngine.Quaternion.identity, new UnityEngine.Vector3(trueWidth, trueHeight, 1));
 		// The back button hands control back to MainMenu and disables this script.
-		if (UnityEngine.GUI.Button(new UnityEngine.Rect(((float)176), ((float)268), ((float)120), ((float)32)), string.Empty, customGuiStyle_menu))
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect(176, 268, 120, 32), string.Empty, customGuiStyle_menu))
 		{
 			MainMenu.isAnimate = false;
 			gameObject.GetComponent<MainMenu>().enabled = true;
@@ -117,7 +117,7 @@ public class TutorialScript : UnityEngine.MonoBehaviour
 		guiColor.a = throttleRightButtonAlpha;
 		UnityEngine.GUI.color = guiColor;
 		// Clicks past either end are ignored, so imgNo stays within 1 to 7.
-		if (UnityEngine.GUI.Button(new UnityEngine.Rect(((float)435), ((float)128), ((float)35), ((float)64)), string.Empty, rightBtnStyle) && imgNo < 7)
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect(435, 128, 35, 64), string.Empty, rightBtnStyle) && imgNo < 7)
 		{
 			imgNo++;
 		}
@@ -126,7 +126,7 @@ public class TutorialScript : UnityEngine.MonoBehaviour
 		guiColor = UnityEngine.GUI.color;
 		guiColor.a = throttleLeftButtonAlpha;
 		UnityEngine.GUI.color = guiColor;
-		if (UnityEngine.GUI.Button(new UnityEngine.Rect(((float)14), ((float)128), ((float)35), ((float)64)), string.Empty, leftBtnStyle) && imgNo > 1)
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect(14, 128, 35, 64), string.Empty, leftBtnStyle) && imgNo > 1)
 		{
 			imgNo--;
 		}
