@@ -157,18 +157,17 @@ if (windowID == 1)
 	guiColor = GUI.color;
 	guiColor.a = 1f;
 	GUI.color = guiColor;
-	int switchString = timerControl_int;
-if (switchString == 1)
+if (timerControl_int == 1)
 {
 	GUI.DrawTexture(new Rect((float) 48, (float) 70, (float) 270, (float) 175), timer1);
-} else if (switchString == 2)
+} else if (timerControl_int == 2)
 {
 	GUI.DrawTexture(new Rect((float) 55, (float) 20, (float) 230, (float) 230), timer2);
 	// Mode 2 skips the lap window; the flag is set only while mode 2 is drawn and is never reset
 	// here.
 	skipLapSelection = true;
 	PlayerPrefs.SetInt("_kTimerOption", 2);
-} else if (switchString == 0)
+} else if (timerControl_int == 0)
 {
 	GUI.DrawTexture(new Rect((float) 48, (float) 70, (float) 270, (float) 175), raceMode_tex2D);
 }
@@ -219,16 +218,15 @@ if (switchString == 1)
 	guiColor.a = 1f;
 	GUI.color = guiColor;
 	// Values outside 1..3 draw nothing and leave the stored lap count as it was.
-	int switchString = lapControl_int;
-if (switchString == 1)
+if (lapControl_int == 1)
 {
 	GUI.DrawTexture(new Rect((float) 120, (float) 80, (float) 110, (float) 110), lap1_Tex2D);
 	PlayerPrefs.SetInt("_kNumberOfLaps", 1);
-} else if (switchString == 2)
+} else if (lapControl_int == 2)
 {
 	GUI.DrawTexture(new Rect((float) 120, (float) 80, (float) 110, (float) 110), lap2_Tex2D);
 	PlayerPrefs.SetInt("_kNumberOfLaps", 2);
-} else if (switchString == 3)
+} else if (lapControl_int == 3)
 {
 	GUI.DrawTexture(new Rect((float) 120, (float) 80, (float) 110, (float) 110), lap3_Tex2D);
 	PlayerPrefs.SetInt("_kNumberOfLaps", 3);
@@ -273,13 +271,12 @@ if (switchString == 1)
 	carColor_int = 1;
 	GameObject.Find("Body").renderer.materials[0].mainTexture = blue_Texture;
 	GameObject.Find("elise body ref").renderer.materials[0].mainTexture = elise_1_orange;
-	int switchString = carModelsControl_int;
-if (switchString == 0)
+if (carModelsControl_int == 0)
 {
 	carModel_2.localPosition = new Vector3((float) 0, (float) 1000, (float) 0);
 	carModel_1.localPosition = new Vector3((float) 0, 0.3146f, (float) 0);
 	PlayerPrefs.SetInt("_kCarModel", 1);
-} else if (switchString == 1)
+} else if (carModelsControl_int == 1)
 {
 	GUI.DrawTexture(new Rect((float) 40, (float) 70, (float) 270, (float) 175), lockedAlert_tex2D);
 	carModel_1.localPosition = new Vector3((float) 0, (float) 1000, (float) 0);
@@ -324,8 +321,7 @@ if (switchString == 0)
 	guiColor = GUI.color;
 	guiColor.a = 0.88f;
 	GUI.color = guiColor;
-	int switchString = carColor_int;
-if (switchString == 1)
+if (carColor_int == 1)
 {
 	// Colour index 1..6 maps to one texture per model; only the body of the shown model is
 	// repainted.
@@ -333,35 +329,35 @@ if (switchString == 1)
 	GameObject.Find("Body").renderer.materials[0].mainTexture = blue_Texture; else if (carModelsControl_int == 1)
 	GameObject.Find("elise body ref").renderer.materials[0].mainTexture = elise_1_orange;
 	PlayerPrefs.SetInt("_kCarColor", 1);
-} else if (switchString == 2)
+} else if (carColor_int == 2)
 {
 	GUI.DrawTexture(new Rect((float) 40, (float) 70, (float) 270, (float) 175), lockedAlert_tex2D);
 	if (carModelsControl_int == 0)
 	GameObject.Find("Body").renderer.materials[0].mainTexture = black_Texture; else if (carModelsControl_int == 1)
 	GameObject.Find("elise body ref").renderer.materials[0].mainTexture = elise_2_black;
 	PlayerPrefs.SetInt("_kCarColor", 2);
-} else if (switchString == 3)
+} else if (carColor_int == 3)
 {
 	GUI.DrawTexture(new Rect((float) 40, (float) 70, (float) 270, (float) 175), lockedAlert_tex2D);
 	if (carModelsControl_int == 0)
 	GameObject.Find("Body").renderer.materials[0].mainTexture = yellow_Texture; else if (carModelsControl_int == 1)
 	GameObject.Find("elise body ref").renderer.materials[0].mainTexture = elise_3_green;
 	PlayerPrefs.SetInt("_kCarColor", 3);
-} else if (switchString == 4)
+} else if (carColor_int == 4)
 {
 	GUI.DrawTexture(new Rect((float) 40, (float) 70, (float) 270, (float) 175), lockedAlert_tex2D);
 	if (carModelsControl_int == 0)
 	GameObject.Find("Body").renderer.materials[0].mainTexture = silver_Texture; else if (carModelsControl_int == 1)
 	GameObject.Find("elise body ref").renderer.materials[0].mainTexture = elise_4_grey;
 	PlayerPrefs.SetInt("_kCarColor", 4);
-} else if (switchString == 5)
+} else if (carColor_int == 5)
 {
 	GUI.DrawTexture(new Rect((float) 40, (float) 70, (float) 270, (float) 175), lockedAlert_tex2D);
 	if (carModelsControl_int == 0)
 	GameObject.Find("Body").renderer.materials[0].mainTexture = cryan_Texture; else if (carModelsControl_int == 1)
 	GameObject.Find("elise body ref").renderer.materials[0].mainTexture = elise_5_yellow;
 	PlayerPrefs.SetInt("_kCarColor", 5);
-} else if (switchString == 6)
+} else if (carColor_int == 6)
 {
 	GUI.DrawTexture(new Rect((float) 40, (float) 70, (float) 270, (float) 175), lockedAlert_tex2D);
 	if (carModelsControl_int == 0)
